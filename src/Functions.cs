@@ -1,4 +1,4 @@
-using CRAP.Extensions;
+using Extensions;
 using CRAP.Properties;
 using System;
 using System.Collections.Generic;

@@ -61,7 +61,7 @@ namespace CRAP
 				CRAPButton.DisplayImage?.Dispose();
 
 				string ControlType = CRAPButton.ControlType.ToLower();
-				int CRAPControlID = CRAPButton.GetID();
+				string CRAPControlID = CRAPButton.GetID();
 				
 				switch (ControlType)
 				{

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using CRAP.Extensions;
+using Extensions;
 
 namespace CRAP
 {

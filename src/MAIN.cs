@@ -7,13 +7,12 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using static CRAP.NativeMethods;
 using static CRAP.Functions;
-using static CRAP.ResourceAccess;
 using CRAP.Properties;
 using System.Drawing.Drawing2D;
 using System.ComponentModel.Design;
 using System.IO.Compression;
-using System.Reflection.Emit;
 using System.Linq;
+using Extensions;
 
 namespace CRAP
 {
@@ -500,9 +499,9 @@ namespace CRAP
                 SettingsData = new XMLSettings();
             }
 
-            if (LayoutConfiguration == null)
+            if (Functions.LayoutConfiguration == null)
             {
-                LayoutConfiguration = new LayoutConfiguration();
+                Functions.LayoutConfiguration = new LayoutConfiguration();
             }
 
             SetDoubleBuffered(flpMain);

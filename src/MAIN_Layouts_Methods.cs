@@ -1,5 +1,4 @@
 using Extensions;
-using Gma.UserActivityMonitor;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -7,7 +6,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using static Functions;
+using static CRAP.Functions;
 
 namespace CRAP {
     public partial class MAIN : Form {
@@ -185,22 +184,22 @@ namespace CRAP {
                 // Any unknown sender name falls back to On.
                 switch (whichSender.Name) {
                     case "VariableBarOn":
-                        LayoutConfiguration.DisplayVariableBar = VariableBarDisplay.On;
+                        Functions.LayoutConfiguration.DisplayVariableBar = VariableBarDisplay.On;
                         Layout.tsModified.Text = "Modified: Yes";
                         Layout.LayoutModified = true;
                         break;
                     case "VariableBarOff":
-                        LayoutConfiguration.DisplayVariableBar = VariableBarDisplay.Off;
+                        Functions.LayoutConfiguration.DisplayVariableBar = VariableBarDisplay.Off;
                         Layout.tsModified.Text = "Modified: Yes";
                         Layout.LayoutModified = true;
                         break;
                     case "VariableBarAuto":
-                        LayoutConfiguration.DisplayVariableBar = VariableBarDisplay.Auto;
+                        Functions.LayoutConfiguration.DisplayVariableBar = VariableBarDisplay.Auto;
                         Layout.tsModified.Text = "Modified: Yes";
                         Layout.LayoutModified = true;
                         break;
                     default:
-                        LayoutConfiguration.DisplayVariableBar = VariableBarDisplay.On;
+                        Functions.LayoutConfiguration.DisplayVariableBar = VariableBarDisplay.On;
                         Layout.tsModified.Text = "Modified: Yes";
                         Layout.LayoutModified = true;
                         break;
@@ -209,7 +208,7 @@ namespace CRAP {
                 // the bar as it was.
                 if (Layout.LayoutModified) {
                     if (Layout.PrepareThenSaveLayoutData(SettingsData.ClosedState.LayoutFile)) {
-                        switch (LayoutConfiguration.DisplayVariableBar) {
+                        switch (Functions.LayoutConfiguration.DisplayVariableBar) {
                             case VariableBarDisplay.On:
                                 tlpVariableBar.Enabled = true;
                                 tlpVariableBar.Visible = true;
@@ -231,7 +230,7 @@ namespace CRAP {
                                 }
                                 break;
                             default:
-                                LayoutConfiguration.DisplayVariableBar = VariableBarDisplay.On;
+                                Functions.LayoutConfiguration.DisplayVariableBar = VariableBarDisplay.On;
                                 tlpVariableBar.Enabled = true;
                                 tlpVariableBar.Visible = true;
                                 break;
@@ -580,7 +579,7 @@ namespace CRAP {
                 variableBarMenuItem.Checked = false;
                 variableBarMenuItem.Font = new Font(variableBarMenuItem.Font.Name, variableBarMenuItem.Font.Size, FontStyle.Regular);
             }
-            switch (LayoutConfiguration.DisplayVariableBar) {
+            switch (Functions.LayoutConfiguration.DisplayVariableBar) {
                 case VariableBarDisplay.On:
                     tlpVariableBar.Enabled = true;
                     tlpVariableBar.Visible = true;
@@ -616,7 +615,7 @@ namespace CRAP {
                     VariableBarAuto.Font = new Font(VariableBarOn.Font.Name, VariableBarOn.Font.Size, FontStyle.Bold);
                     break;
                 default:
-                    LayoutConfiguration.DisplayVariableBar = VariableBarDisplay.On;
+                    Functions.LayoutConfiguration.DisplayVariableBar = VariableBarDisplay.On;
                     tlpVariableBar.Enabled = true;
                     tlpVariableBar.Visible = true;
                     if (cboVariable.CanFocus) {

@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using CRAP.Extensions;
+using Extensions;
 using System.ComponentModel;
 using System.Globalization;
 
