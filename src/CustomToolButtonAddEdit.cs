@@ -1833,6 +1833,7 @@ namespace CRAP
             this.ButtonImageFile.Size = new System.Drawing.Size(453, 20);
             this.ButtonImageFile.TabIndex = 2;
             this.ButtonImageFile.TextChanged += new System.EventHandler(this.ButtonImageFile_TextChanged);
+            this.ButtonImageFile.Leave += new System.EventHandler(this.ButtonImageFile_Leave);
             // 
             // ButtonCommandPrefix
             // 

@@ -230,13 +230,13 @@ namespace CRAP
             {
                 return FileName.Replace(Desktop, "<desktop>", StringComparison.OrdinalIgnoreCase);
             }
-            else if (FileName.ToLower().Contains(ApplicationDrive.ToLower()))
-            {
-                return FileName.Replace(ApplicationDrive, "<appdrive>", StringComparison.OrdinalIgnoreCase);
-            }
             else if (FileName.ToLower().Contains(ApplicationPath.ToLower()))
             {
                 return FileName.Replace(ApplicationPath, "<appdir>", StringComparison.OrdinalIgnoreCase);
+            }
+            else if (FileName.ToLower().Contains(ApplicationDrive.ToLower()))
+            {
+                return FileName.Replace(ApplicationDrive, "<appdrive>", StringComparison.OrdinalIgnoreCase);
             }
             else
             {

@@ -237,7 +237,7 @@ namespace CRAP
             // colIgnoreVariable
             // 
             this.colIgnoreVariable.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.ColumnHeader;
-            this.colIgnoreVariable.DataPropertyName = "DisplayIgnoreTarget";
+            this.colIgnoreVariable.DataPropertyName = "DisplayIgnoreVariable";
             this.colIgnoreVariable.HeaderText = "Ignore Variable";
             this.colIgnoreVariable.MinimumWidth = 60;
             this.colIgnoreVariable.Name = "colIgnoreVariable";
@@ -250,7 +250,7 @@ namespace CRAP
             // colIgnoreVariableWhitespace
             // 
             this.colIgnoreVariableWhitespace.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.ColumnHeader;
-            this.colIgnoreVariableWhitespace.DataPropertyName = "DisplayIgnoreTargetWhitespace";
+            this.colIgnoreVariableWhitespace.DataPropertyName = "DisplayIgnoreVariableWhitespace";
             this.colIgnoreVariableWhitespace.HeaderText = "Ignore Variable Whitespace";
             this.colIgnoreVariableWhitespace.MinimumWidth = 60;
             this.colIgnoreVariableWhitespace.Name = "colIgnoreVariableWhitespace";

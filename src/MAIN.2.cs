@@ -755,9 +755,11 @@ namespace CRAP
             string HelpCaption = "", string HelpLink = "crap_help.chm")
         {
             // An empty return string means the input is valid. Any other string is the error shown
-            // to the user. The name is trimmed before it is checked.
+            // to the user. The name is trimmed for the empty and valid-name checks; the existing
+            // file is looked up under the name that is written below.
             string validation(string InputValue)
             {
+                string WrittenValue = InputValue;
                 InputValue = InputValue.Trim();
                 if (InputValue.Length == 0)
                 {
@@ -767,7 +769,7 @@ namespace CRAP
                 {
                     return "The filename you have entered is not a valid filename.";
                 }
-                else if ((File.Exists(Functions.LayoutsPath + InputValue + ".xml")))
+                else if ((File.Exists(Functions.LayoutsPath + Path.GetFileName(WrittenValue.Replace(" ", "_")) + ".xml")))
                 {
                     return "The filename you have entered already exists, please enter a new filename.";
                 }

@@ -192,7 +192,7 @@ namespace CRAP
                                 NativeMethods.ThemeEveryControl(frmLoginDialog, false);
 
                                 // Update default border color of buttons if not DarkStyle or LegacyBlack
-                                if (!mainToolstripTheme.Contains("darkstyle") || mainToolstripTheme.Contains("legacyblack")) {
+                                if (!mainToolstripTheme.Contains("darkstyle") && !mainToolstripTheme.Contains("legacyblack")) {
                                     frmLoginDialog.BtnConfirm.FlatAppearance.BorderColor = Functions.ChangeColor(frmLoginDialog.BtnConfirm.FlatAppearance.BorderColor, 0.5);
                                     frmLoginDialog.BtnCancel.FlatAppearance.BorderColor = Functions.ChangeColor(frmLoginDialog.BtnCancel.FlatAppearance.BorderColor, 0.5);
                                 }
@@ -217,8 +217,10 @@ namespace CRAP
                                 else {
                                     frmLoginDialog.Close();
                                     MessageBox.Show("Launch cancelled as login aborted.", "Info: Login Credentials Dialog Aborted", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                                    // Returning here skips the TopMost restore below, so the
-                                    // window stays non-topmost until something else sets it again.
+                                    // TopMost is restored before returning, as it is below.
+                                    if (Functions.SettingsData.ClosedState.WasTopMost) {
+                                        TopMost = true;
+                                    }
                                     return;
                                 }
                             }
@@ -283,7 +285,7 @@ namespace CRAP
                                 NativeMethods.ThemeEveryControl(frmLoginDialog, false);
 
                                 // Update default border color of buttons if not DarkStyle or LegacyBlack
-                                if (!mainToolstripTheme.Contains("darkstyle") || mainToolstripTheme.Contains("legacyblack")) {
+                                if (!mainToolstripTheme.Contains("darkstyle") && !mainToolstripTheme.Contains("legacyblack")) {
                                     frmLoginDialog.BtnConfirm.FlatAppearance.BorderColor = Functions.ChangeColor(frmLoginDialog.BtnConfirm.FlatAppearance.BorderColor, 0.5);
                                     frmLoginDialog.BtnCancel.FlatAppearance.BorderColor = Functions.ChangeColor(frmLoginDialog.BtnCancel.FlatAppearance.BorderColor, 0.5);
                                 }
@@ -309,7 +311,10 @@ namespace CRAP
                                 else {
                                     frmLoginDialog.Close();
                                     MessageBox.Show("Launch cancelled as login aborted.", "Info: Login Credentials Dialog Aborted", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                                    // Returning here skips the TopMost restore below.
+                                    // TopMost is restored before returning, as it is below.
+                                    if (Functions.SettingsData.ClosedState.WasTopMost) {
+                                        TopMost = true;
+                                    }
                                     return;
                                 }
                             }

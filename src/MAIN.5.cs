@@ -367,7 +367,7 @@ namespace CRAP
         {
             try
             {
-                string helpFileName = "CRAP_help.chm";
+                string helpFileName = "crap_help.chm";
                 // The help file is looked up by joining ApplicationPath directly to the file name,
                 // so ApplicationPath has to end with a separator.
                 if (File.Exists(ApplicationPath + helpFileName))

@@ -784,19 +784,17 @@ namespace CRAP
                         {
                             var nextRecord = reader.ReadLine();
 
-                            AddFavoriteToMenu(new FavoritesItem()
+                            // The menu and FavoriteVariables hold the same object, so the
+                            // favourite can be found again by its ID.
+                            var LegacyFavorite = new FavoritesItem()
                             {
                                 DisplayTitle = nextRecord,
                                 DisplayVariable = nextRecord,
                                 DisplayCategory = string.Empty
-                            });
+                            };
 
-                            FavoriteVariables.Add(new FavoritesItem()
-                            {
-                                DisplayTitle = nextRecord,
-                                DisplayVariable = nextRecord,
-                                DisplayCategory = string.Empty
-                            });
+                            AddFavoriteToMenu(LegacyFavorite);
+                            FavoriteVariables.Add(LegacyFavorite);
                         }
                     }
                 }

@@ -119,10 +119,11 @@ namespace CRAP {
                 SetFormStyle(Layout, whichRenderer, pnlMainContent.BackColor);
                 Layout.SetVisibilityState(true);
                 Layout.ShowDialog();
-                // The main panel is reloaded only if the editor saved. Cancelling leaves the panel
-                // as it was.
+                // The main panel is reloaded only if the editor saved, and from the saved file, so
+                // edits made after the last save and then discarded are not shown. Cancelling
+                // leaves the panel as it was.
                 if (Layout.FileSaved) {
-                    LoadCustomLayout(Layout.CustomLayout);
+                    LoadCustomLayout(SettingsData.ClosedState.LayoutFile);
                 }
             }
             if (SettingsData.ClosedState.WasTopMost) {

@@ -1,0 +1,131 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace CRAP.Tests
+{
+    /// <summary>
+    /// Starts MAIN as Program does, on an STA thread under Xvfb, and answers its modal dialogs
+    /// and message boxes from a queue, so that none of them hangs a test. The data folder is the
+    /// one the program derives from the running executable; it is emptied before each test.
+    /// </summary>
+    public sealed class App
+    {
+        public MAIN Main;
+        public readonly List<string> Shown = new List<string>();
+        private readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
+        private readonly HashSet<Form> answered = new HashSet<Form>();
+
+        public static string Dir => Path.GetDirectoryName(Path.GetFullPath(Environment.GetCommandLineArgs()[0])) + Path.DirectorySeparatorChar;
+        public static string Layouts => Dir + "layouts" + Path.DirectorySeparatorChar;
+
+        /// <summary>Writes a layout file with the given buttons and makes it the last one used.</summary>
+        public static string Layout(string name, params string[] buttons)
+        {
+            Directory.CreateDirectory(Layouts);
+            File.WriteAllText(Layouts + name + ".xml", "<?xml version=\"1.0\" encoding=\"utf-8\"?><CRAP><FileFormatVersion>2</FileFormatVersion><Config displayvariablebar=\"On\" /><Buttons>" + string.Concat(buttons) + "</Buttons></CRAP>");
+            File.WriteAllText(Dir + "settings.xml", $"<CRAP_Settings><FileFormatVersion>2</FileFormatVersion><ClosedState><Width>600</Width><Height>400</Height><LayoutFile>&lt;appdir&gt;layouts/{name}.xml</LayoutFile><Theme>crap</Theme></ClosedState></CRAP_Settings>");
+            return Layouts + name + ".xml";
+        }
+
+        public static string Button(string caption, string prefix = "", string suffix = "", string extra = "") =>
+            $"<Button ControlType=\"button\" Caption=\"{caption}\" CommandPrefix=\"{prefix}\" CommandSuffix=\"{suffix}\" Visible=\"True\" {extra} />";
+
+        public static void Clean()
+        {
+            foreach (var name in new[] { "settings.xml", "favorites.xml", "favorites.dat", "history.dat" })
+            {
+                File.Delete(Dir + name);
+            }
+            foreach (var name in new[] { "layouts", "backups" })
+            {
+                if (Directory.Exists(Dir + name)) Directory.Delete(Dir + name, true);
+            }
+            Functions.SettingsData = null;
+            Functions.LayoutConfiguration = null;
+            Functions.FavoriteVariables = new List<FavoritesItem>();
+        }
+
+        /// <summary>Queues the answer to the next modal window.</summary>
+        public App Then(Action<Form> answer) { answers.Enqueue(answer); return this; }
+        public App Then(DialogResult result) => Then(f => f.DialogResult = result);
+
+        /// <summary>Runs body with a started MAIN; the data folder is cleaned first unless keep.</summary>
+        public static App Run(Action<App> body, Action<App> before = null, bool keep = false)
+        {
+            // Fails at once, not in the window's message loop, when the stand-ins of stubs/ are not
+            // on LD_LIBRARY_PATH.
+            Assert.NotEqual(0, NativeMethods.WM_SHOWME);
+            var app = new App();
+            Exception failure = null;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    if (!keep) Clean();
+                    before?.Invoke(app);
+                    using var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                    timer.Tick += (s, e) => app.Answer();
+                    timer.Start();
+                    Log("new");
+                    app.Main = new MAIN();
+                    Log("show");
+                    app.Main.Show();
+                    Application.DoEvents();
+                    Log("body");
+                    body(app);
+                    Log("close");
+                    app.Main.Close();
+                    Log("dispose");
+                    app.Main.Dispose();
+                    Log("done");
+                    Application.DoEvents();
+                }
+                catch (Exception ex) { failure = ex; }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(TimeSpan.FromSeconds(60)), "the test hung");
+            if (failure != null) throw new Exception(failure.Message + " after dialogs: " + string.Join(" | ", app.Shown), failure);
+            return app;
+        }
+
+        public static void Log(string s) => File.AppendAllText("/tmp/h.log", s + " ");
+        private void Answer()
+        {
+            Log("tick");
+            var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !answered.Contains(f));
+            if (form == null) return;
+            answered.Add(form);
+            Shown.Add(Text(form));
+            if (answers.Count > 0) answers.Dequeue()(form);
+            else form.DialogResult = DialogResult.Cancel;
+        }
+
+        /// <summary>The caption and, for a message box, its text.</summary>
+        public static string Text(Form form) =>
+            form.Text + ": " + (form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) as string);
+
+        public T Get<T>(string name) => Get<T>(Main, name);
+
+        public static T Get<T>(object target, string name) =>
+            (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);
+
+        public object Call(string method, params object[] args) => Call(Main, method, args);
+
+        public static object Call(object target, string method, params object[] args) =>
+            target.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
+                .First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(target, args);
+
+        public void Click(string menuItem) => Get<ToolStripItem>(menuItem).PerformClick();
+
+        public FlowLayoutPanel Panel => Get<FlowLayoutPanel>("flpMain");
+
+        public Control[] Buttons => Panel.Controls.Cast<Control>().Where(c => c.Visible).ToArray();
+    }
+}

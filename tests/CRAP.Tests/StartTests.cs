@@ -1,0 +1,21 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace CRAP.Tests
+{
+    [Collection("ui")]
+    public class StartTests
+    {
+        [Fact]
+        public void StartShowsLastLayoutAndSavesSettingsOnExit()
+        {
+            App.Run(app =>
+            {
+                Assert.Equal(new[] { "Ping" }, app.Buttons.Select(b => b.Text.Trim()).ToArray());
+            }, before: _ => App.Layout("tools", App.Button("Ping", "/c ping ")));
+            Assert.Contains("tools.xml</LayoutFile>", File.ReadAllText(App.Dir + "settings.xml"));
+        }
+    }
+}
