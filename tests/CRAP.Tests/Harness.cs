@@ -18,6 +18,7 @@ namespace CRAP.Tests
     {
         public MAIN Main;
         public readonly List<string> Shown = new List<string>();
+        private readonly List<Exception> errors = new List<Exception>();
         private readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
         private readonly HashSet<Form> answered = new HashSet<Form>();
 
@@ -33,8 +34,8 @@ namespace CRAP.Tests
             return Layouts + name + ".xml";
         }
 
-        public static string Button(string caption, string prefix = "", string suffix = "", string extra = "") =>
-            $"<Button ControlType=\"button\" Caption=\"{caption}\" CommandPrefix=\"{prefix}\" CommandSuffix=\"{suffix}\" Visible=\"True\" {extra} />";
+        public static string Button(string caption, string prefix = "", string suffix = "", string extra = "", string type = "button") =>
+            $"<Button ControlType=\"{type}\" Caption=\"{caption}\" Prefix=\"{prefix}\" Suffix=\"{suffix}\" Visible=\"True\" {extra} />";
 
         public static void Clean()
         {
@@ -72,21 +73,18 @@ namespace CRAP.Tests
                     using var timer = new System.Windows.Forms.Timer { Interval = 50 };
                     timer.Tick += (s, e) => app.Answer();
                     timer.Start();
-                    Log("new");
+                    Application.ThreadException += (s, e) => app.errors.Add(e.Exception);
                     app.Main = new MAIN();
-                    Log("show");
                     app.Main.Show();
                     Application.DoEvents();
-                    Log("body");
                     body(app);
-                    Log("close");
+                    Hold(Keys.None);
                     app.Main.Close();
-                    Log("dispose");
                     app.Main.Dispose();
-                    Log("done");
                     Application.DoEvents();
                 }
                 catch (Exception ex) { failure = ex; }
+                failure ??= app.errors.FirstOrDefault();
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
@@ -95,21 +93,34 @@ namespace CRAP.Tests
             return app;
         }
 
-        public static void Log(string s) => File.AppendAllText("/tmp/h.log", s + " ");
         private void Answer()
         {
-            Log("tick");
             var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !answered.Contains(f));
             if (form == null) return;
             answered.Add(form);
             Shown.Add(Text(form));
-            if (answers.Count > 0) answers.Dequeue()(form);
-            else form.DialogResult = DialogResult.Cancel;
+            // The answer runs from the dialog's own message loop, so that a dialog it opens in
+            // turn is answered by a later tick.
+            var answer = answers.Count > 0 ? answers.Dequeue() : f => f.DialogResult = DialogResult.Cancel;
+            form.BeginInvoke(new Action(() =>
+            {
+                try { answer(form); }
+                catch (Exception ex) { errors.Add(ex); form.DialogResult = DialogResult.Cancel; }
+            }));
         }
 
         /// <summary>The caption and, for a message box, its text.</summary>
         public static string Text(Form form) =>
             form.Text + ": " + (form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) as string);
+
+        /// <summary>Types into the first text field of a dialog (an HRTextBox holds a TextBox).</summary>
+        public static void Type(Control dialog, string text) => All<TextBox>(dialog).First().Text = text;
+
+        /// <summary>Clicks the dialog's button whose caption, less its &amp;, is the given text.</summary>
+        public static void Press(Control dialog, string caption) => All<Button>(dialog).First(b => b.Text.Replace("&", "") == caption).PerformClick();
+
+        public static IEnumerable<T> All<T>(Control parent) where T : Control =>
+            parent.Controls.Cast<Control>().SelectMany(c => (c is T t ? new[] { t } : new T[0]).Concat(All<T>(c)));
 
         public T Get<T>(string name) => Get<T>(Main, name);
 
@@ -121,6 +132,28 @@ namespace CRAP.Tests
         public static object Call(object target, string method, params object[] args) =>
             target.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
                 .First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(target, args);
+
+        /// <summary>Holds the modifier keys down, as the X11 driver of Mono sees them.</summary>
+        public static void Hold(Keys keys)
+        {
+            var keyboard = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var state = (byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(keyboard);
+            state[16] = (byte)((keys & Keys.Shift) != 0 ? 0x80 : 0);
+            state[17] = (byte)((keys & Keys.Control) != 0 ? 0x80 : 0);
+            state[18] = (byte)((keys & Keys.Alt) != 0 ? 0x80 : 0);
+        }
+
+        /// <summary>Pumps the message loop until the condition holds or five seconds pass.</summary>
+        public static bool Wait(Func<bool> condition)
+        {
+            var until = DateTime.Now.AddSeconds(5);
+            while (!condition() && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return condition();
+        }
 
         public void Click(string menuItem) => Get<ToolStripItem>(menuItem).PerformClick();
 
