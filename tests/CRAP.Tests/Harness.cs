@@ -25,12 +25,15 @@ namespace CRAP.Tests
         public static string Dir => Path.GetDirectoryName(Path.GetFullPath(Environment.GetCommandLineArgs()[0])) + Path.DirectorySeparatorChar;
         public static string Layouts => Dir + "layouts" + Path.DirectorySeparatorChar;
 
-        /// <summary>Writes a layout file with the given buttons and makes it the last one used.</summary>
+        /// <summary>Writes a layout file; the first one written is the last one used.</summary>
         public static string Layout(string name, params string[] buttons)
         {
             Directory.CreateDirectory(Layouts);
             File.WriteAllText(Layouts + name + ".xml", "<?xml version=\"1.0\" encoding=\"utf-8\"?><CRAP><FileFormatVersion>2</FileFormatVersion><Config displayvariablebar=\"On\" /><Buttons>" + string.Concat(buttons) + "</Buttons></CRAP>");
-            File.WriteAllText(Dir + "settings.xml", $"<CRAP_Settings><FileFormatVersion>2</FileFormatVersion><ClosedState><Width>600</Width><Height>400</Height><LayoutFile>&lt;appdir&gt;layouts/{name}.xml</LayoutFile><Theme>crap</Theme></ClosedState></CRAP_Settings>");
+            if (!File.Exists(Dir + "settings.xml"))
+            {
+                File.WriteAllText(Dir + "settings.xml", $"<CRAP_Settings><FileFormatVersion>2</FileFormatVersion><ClosedState><Width>600</Width><Height>400</Height><LayoutFile>{Layouts}{name}.xml</LayoutFile><Theme>crap</Theme></ClosedState></CRAP_Settings>");
+            }
             return Layouts + name + ".xml";
         }
 
@@ -55,6 +58,17 @@ namespace CRAP.Tests
         /// <summary>Queues the answer to the next modal window.</summary>
         public App Then(Action<Form> answer) { answers.Enqueue(answer); return this; }
         public App Then(DialogResult result) => Then(f => f.DialogResult = result);
+
+        /// <summary>Lets a dialog that stayed open (a refused entry) take the next answer.</summary>
+        public void Again(Form form) => answered.Remove(form);
+
+        /// <summary>Clicks with the modifier keys held.</summary>
+        public void Click(ToolStripItem item, Keys keys)
+        {
+            Hold(keys);
+            item.PerformClick();
+            Hold(Keys.None);
+        }
 
         /// <summary>Runs body with a started MAIN; the data folder is cleaned first unless keep.</summary>
         public static App Run(Action<App> body, Action<App> before = null, bool keep = false)
