@@ -173,6 +173,6 @@ namespace CRAP.Tests
 
         public FlowLayoutPanel Panel => Get<FlowLayoutPanel>("flpMain");
 
-        public Control[] Buttons => Panel.Controls.Cast<Control>().Where(c => c.Visible).ToArray();
+        public Button[] Buttons => Panel.Controls.OfType<Button>().Where(c => c.Visible).ToArray();
     }
 }

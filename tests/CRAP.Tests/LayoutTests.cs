@@ -69,5 +69,81 @@ namespace CRAP.Tests
                 App.Layout("third", App.Button("Three"));
             });
         }
+
+        [Fact]
+        public void ExploreLayoutsDirectoryHandsTheFolderOn()
+        {
+            App.Run(app =>
+            {
+                var explore = app.Get<ToolStripMenuItem>("OpenLayoutMenuItem").DropDownItems.OfType<ToolStripMenuItem>().Last();
+                explore.PerformClick();
+                Assert.DoesNotContain("not found", string.Join("|", app.Shown));
+                Directory.Delete(App.Layouts, true);
+                explore.PerformClick();
+                Assert.Contains("Layouts Directory Not Found", string.Join("|", app.Shown));
+            }, before: _ => App.Layout("first", App.Button("One")));
+        }
+
+        [Fact]
+        public void LayoutStatisticsCountShownAndHiddenObjects()
+        {
+            App.Run(app =>
+            {
+                app.Then(DialogResult.OK);
+                app.Click("LayoutStatsMenuItem");
+                Assert.Contains("Button:\t\t1 / 1", app.Shown.Single());
+                Assert.Contains("Total Objects:\t1 / 2", app.Shown.Single());
+                Assert.Contains("Separator:\t0 / 1", app.Shown.Single());
+            }, before: _ => App.Layout("first", App.Button("One"), App.Button("Two").Replace("True", "False"), App.Button("", type: "separator")));
+        }
+
+        [Fact]
+        public void VariableBarModeIsSavedInTheLayout()
+        {
+            App.Run(app =>
+            {
+                app.Click("VariableBarOff");
+                Assert.False(app.Get<TableLayoutPanel>("tlpVariableBar").Visible);
+                Assert.Contains("displayvariablebar=\"Off\"", File.ReadAllText(App.Layouts + "first.xml"));
+                app.Click("VariableBarOn");
+                Assert.True(app.Get<TableLayoutPanel>("tlpVariableBar").Visible);
+            }, before: _ => App.Layout("first", App.Button("One")));
+        }
+
+        [Fact]
+        public void EditorSavesAddsAndAsksBeforeDroppingUnsavedChanges()
+        {
+            App.Run(app =>
+            {
+                // Save with a separator, add a line break, then close with "No": the file and the
+                // panel hold the saved list only, and the old file went to backups.
+                app.Then(f =>
+                {
+                    var editor = (LayoutEditor)f;
+                    editor.MenuAddSeparator.PerformClick();
+                    App.Get<ToolStripMenuItem>(editor, "MenuFileSave").PerformClick();
+                    editor.MenuAddLinebreak.PerformClick();
+                    editor.Close();
+                }).Then(DialogResult.No);
+                app.Click("LayoutEditorMenuItem");
+                var saved = File.ReadAllText(App.Layouts + "first.xml");
+                Assert.Contains("separator", saved);
+                Assert.DoesNotContain("linebreak", saved);
+                Assert.Equal(2, app.Panel.Controls.Count);
+                Assert.Contains("Notice: The layout file has unsaved changes.", app.Shown.Last());
+                Assert.DoesNotContain("separator", File.ReadAllText(App.Dir + "backups/first_backup.xml"));
+            }, before: _ => App.Layout("first", App.Button("One")));
+        }
+
+        [Fact]
+        public void VersionOneLayoutIsUpgradedOnLoad()
+        {
+            App.Run(app =>
+            {
+                Assert.Equal(new[] { "One" }, Captions(app));
+                Assert.Equal(2, app.Panel.Controls.Count);
+                Assert.IsType<Panel>(app.Panel.Controls[1]);
+            }, before: _ => File.WriteAllText(App.Layout("old", App.Button("One", "ping "), App.Button("separator")), File.ReadAllText(App.Layouts + "old.xml").Replace("<FileFormatVersion>2", "<FileFormatVersion>1").Replace("ControlType=\"button\" ", "")));
+        }
     }
 }
