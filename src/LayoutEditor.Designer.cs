@@ -6,6 +6,12 @@ namespace CRAP
 
         protected override void Dispose(bool disposing)
         {
+            // The main window may keep the edited list after the editor is gone, so the grid stops
+            // listening to it here.
+            if (disposing)
+            {
+                ButtonListing.DataSource = null;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
