@@ -38,11 +38,11 @@ namespace CRAP.Tests
         }
 
         public static string Button(string caption, string prefix = "", string suffix = "", string extra = "", string type = "button") =>
-            $"<Button ControlType=\"{type}\" Caption=\"{caption}\" Prefix=\"{prefix}\" Suffix=\"{suffix}\" Visible=\"True\" {extra} />";
+            $"<Button ControlType=\"{type}\" Caption=\"{caption}\" Prefix=\"{System.Security.SecurityElement.Escape(prefix)}\" Suffix=\"{System.Security.SecurityElement.Escape(suffix)}\" Visible=\"True\" {extra} />";
 
         public static void Clean()
         {
-            foreach (var name in new[] { "settings.xml", "favorites.xml", "favorites.dat", "history.dat" })
+            foreach (var name in new[] { "settings.xml", "favorites.xml", "favorites.dat", "history.dat", "launched.txt", "creds.txt" })
             {
                 File.Delete(Dir + name);
             }
