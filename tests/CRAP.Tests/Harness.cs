@@ -91,8 +91,8 @@ namespace CRAP.Tests
                     app.Main = new MAIN();
                     app.Main.Show();
                     Application.DoEvents();
-                    body(app);
-                    Hold(Keys.None);
+                    try { body(app); }
+                    finally { Hold(Keys.None); }
                     app.Main.Close();
                     app.Main.Dispose();
                     Application.DoEvents();

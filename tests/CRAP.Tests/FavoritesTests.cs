@@ -1,0 +1,101 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace CRAP.Tests
+{
+    [Collection("ui")]
+    public class FavoritesTests
+    {
+        /// <summary>Opens the favourites menu and the category, as a click on them does.</summary>
+        private static ToolStripMenuItem Favorite(App app, string category, string text)
+        {
+            var button = app.Get<ToolStripDropDownButton>("FavoritesDropDownButton");
+            button.ShowDropDown();
+            var menu = button.DropDownItems.OfType<ToolStripMenuItem>().First(c => c.Text == category);
+            if (menu.Text == text) return menu;
+            menu.ShowDropDown();
+            return menu.DropDownItems.OfType<ToolStripMenuItem>().FirstOrDefault(i => i.Text == text);
+        }
+
+        [Fact]
+        public void AddUseEditAndDeleteFavorites()
+        {
+            App.Run(app =>
+            {
+                var variable = app.Get<ComboBox>("cboVariable");
+                variable.Text = "server01";
+                app.Then(f =>
+                {
+                    var dialog = (FavoriteAddEditDialog)f;
+                    Assert.Equal("server01", dialog.TxtFavoriteValue.Text);
+                    dialog.TxtFavoriteName.Text = "Web";
+                    dialog.TxtFavoriteCategory.Text = "Servers";
+                    dialog.BtnAddEdit.PerformClick();
+                });
+                app.Click("AddCurrentVariableToFavoriteList");
+
+                variable.Text = string.Empty;
+                Favorite(app, "Servers", "Web").PerformClick();
+                Assert.Equal("server01", variable.Text);
+
+                app.Then(f =>
+                {
+                    var dialog = (FavoriteAddEditDialog)f;
+                    Assert.Equal("&Edit", dialog.BtnAddEdit.Text);
+                    dialog.TxtFavoriteName.Text = "Mail";
+                    dialog.BtnAddEdit.PerformClick();
+                });
+                app.Click(Favorite(app, "Servers", "Web"), Keys.Shift);
+                Assert.NotNull(Favorite(app, "Servers", "Mail"));
+
+                app.Call("PrepareThenSaveFavorites", App.Dir + "favorites.dat", false);
+                Assert.Contains("Title=\"Mail\" Variable=\"server01\" Category=\"Servers\"", File.ReadAllText(App.Dir + "favorites.xml"));
+
+                app.Then(DialogResult.Yes);
+                app.Click(Favorite(app, "Servers", "Mail"), Keys.Control);
+                Assert.Empty(Functions.FavoriteVariables);
+            }, before: _ => App.Layout("start"));
+        }
+
+        [Fact]
+        public void LegacyFavoritesCanBeUsedEditedAndDeleted()
+        {
+            App.Run(app =>
+            {
+                Favorite(app, "host-a", "host-a").PerformClick();
+                Assert.Equal("host-a", app.Get<ComboBox>("cboVariable").Text);
+                app.Then(DialogResult.Yes);
+                app.Click(Favorite(app, "host-a", "host-a"), Keys.Control);
+                Assert.Equal(new[] { "host-b" }, Functions.FavoriteVariables.Select(f => f.DisplayVariable));
+            }, before: _ =>
+            {
+                App.Layout("start");
+                File.WriteAllLines(App.Dir + "favorites.dat", new[] { "host-a", "host-b" });
+            });
+        }
+
+        [Fact]
+        public void HistoryKeepsItsLimitAndCanBeCleared()
+        {
+            App.Run(app =>
+            {
+                var variable = app.Get<ComboBox>("cboVariable");
+                app.Then(f => { App.Type(f, "2"); App.Press(f, "OK"); });
+                app.Click("SetVariableHistoryLimit");
+                foreach (var text in new[] { "a", "b", "c" })
+                {
+                    variable.Text = text;
+                    app.Call("AddHistoryItem", text);
+                }
+                Assert.Equal(new[] { "c", "b" }, variable.Items.Cast<object>().Select(i => i.ToString()));
+                Assert.Equal(new[] { "c", "b" }, File.ReadAllLines(App.Dir + "history.dat"));
+
+                app.Then(DialogResult.Yes);
+                app.Click("ClearVariableHistory");
+                Assert.Empty(variable.Items);
+            }, before: _ => App.Layout("start"));
+        }
+    }
+}
