@@ -37,7 +37,7 @@ namespace CRAP
             ForceLight = 3
         }
 
-        [StructLayout(LayoutKind.Sequential)]
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         private struct OSVERSIONINFOEXW
         {
             public int dwOSVersionInfoSize;

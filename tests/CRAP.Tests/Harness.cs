@@ -93,7 +93,7 @@ namespace CRAP.Tests
                     Application.DoEvents();
                     try { body(app); }
                     finally { Hold(Keys.None); }
-                    app.Main.Close();
+                    if (!app.Main.IsDisposed) app.Main.Close();
                     app.Main.Dispose();
                     Application.DoEvents();
                 }
