@@ -72,6 +72,7 @@ namespace CRAP
             // ButtonListing
             // 
             this.ButtonListing.AllowDrop = true;
+            this.ButtonListing.AllowUserToAddRows = false;
             this.ButtonListing.BackgroundColor = System.Drawing.SystemColors.Window;
             this.ButtonListing.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.ButtonListing.CellBorderStyle = System.Windows.Forms.DataGridViewCellBorderStyle.None;

@@ -1,0 +1,62 @@
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace CRAP.Tests
+{
+    [Collection("ui")]
+    public class ImageAndMacroTests
+    {
+        private static void Start(App _) => App.Layout("start");
+
+        [Fact]
+        public void ImageFileChosenInTheBrowserBecomesTheButtonImage()
+        {
+            var image = App.Layouts + "picture.png";
+            App.Run(app =>
+            {
+                using (var bitmap = new Bitmap(16, 16)) bitmap.Save(image, ImageFormat.Png);
+                app.Then(f =>
+                {
+                    var dialog = (CustomToolButtonAddEdit)f;
+                    dialog.ButtonCaption.Text = "Pic";
+                    dialog.ButtonImageFileBrowse.PerformClick();
+                    Assert.Equal(Functions.GetVariableFromFilePath(image), dialog.ButtonImageFile.Text);
+                    Assert.Equal(new Size(16, 16), App.Get<PictureBox>(dialog, "ButtonImageFilePreview").Image.Size);
+                    dialog.ButtonAddEdit.PerformClick();
+                }).Then(f =>
+                {
+                    App.All<ComboBox>(f).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = image;
+                    App.Press(f, "Open");
+                });
+                app.Click("AddButton");
+                Assert.NotNull(app.Buttons[0].Image);
+                Assert.Contains("picture.png", File.ReadAllText(App.Layouts + "start.xml"));
+            }, before: Start);
+        }
+
+        [Fact]
+        public void MacroMenusInsertPlaceholdersIntoTheFields()
+        {
+            App.Run(app =>
+            {
+                app.Then(f =>
+                {
+                    var dialog = (CustomToolButtonAddEdit)f;
+                    dialog.ButtonCommandPrefix.Text = "ping ";
+                    dialog.ButtonCommandPrefix.SelectionStart = 5;
+                    App.Get<ContextMenuStrip>(dialog, "CommandPrefixMacrosMenu").Items.OfType<ToolStripMenuItem>().First(i => i.Text == "<var>").PerformClick();
+                    App.Get<ContextMenuStrip>(dialog, "WorkingDirectoryMacrosMenu").Items.OfType<ToolStripMenuItem>().First(i => i.Text == "<desktop>").PerformClick();
+                    dialog.ButtonAddEdit.PerformClick();
+                });
+                app.Click("AddButton");
+                var saved = File.ReadAllText(App.Layouts + "start.xml");
+                Assert.Contains("Prefix=\"ping &lt;var&gt;\"", saved);
+                Assert.Contains("WorkingDirectory=\"&lt;desktop&gt;\"", saved);
+            }, before: Start);
+        }
+    }
+}
