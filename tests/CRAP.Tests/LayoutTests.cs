@@ -44,30 +44,46 @@ namespace CRAP.Tests
             }, before: _ => App.Layout("my_tools", App.Button("Ping")));
         }
 
+        private static void ThreeLayouts(App _)
+        {
+            App.Layout("first", App.Button("One"), App.Button("To Second", extra: $"LinkTo=\"{App.Layouts}second.xml\"", type: "layoutlink"));
+            App.Layout("second", App.Button("Two"));
+            App.Layout("third", App.Button("Three"));
+        }
+
         [Fact]
-        public void SwitchDeleteAndLinkLayouts()
+        public void SwitchLayout()
         {
             App.Run(app =>
             {
                 LayoutItem(app, "Second").PerformClick();
                 Assert.Equal(new[] { "Two" }, Captions(app));
+                Assert.EndsWith("second.xml", Functions.SettingsData.ClosedState.LayoutFile);
+            }, before: ThreeLayouts);
+        }
 
-                // The layout on display is not deleted; another one is, after a Yes.
-                app.Click(LayoutItem(app, "Second"), Keys.Control);
-                Assert.True(File.Exists(App.Layouts + "second.xml"));
+        [Fact]
+        public void LayoutLinkOpensTheLinkedLayout()
+        {
+            App.Run(app =>
+            {
+                app.Buttons[1].PerformClick();
+                Assert.Equal(new[] { "Two" }, Captions(app));
+            }, before: ThreeLayouts);
+        }
+
+        [Fact]
+        public void CtrlClickDeletesAnotherLayoutButNotTheOneShown()
+        {
+            App.Run(app =>
+            {
+                app.Click(LayoutItem(app, "First"), Keys.Control);
+                Assert.True(File.Exists(App.Layouts + "first.xml"));
                 app.Then(DialogResult.Yes);
                 app.Click(LayoutItem(app, "Third"), Keys.Control);
                 Assert.False(File.Exists(App.Layouts + "third.xml"));
-
-                app.Call("LoadCustomLayout", App.Layouts + "first.xml");
-                app.Call("CustomButtonLink_Click", app.Buttons[1], EventArgs.Empty);
-                Assert.Equal(new[] { "Two" }, Captions(app));
-            }, before: _ =>
-            {
-                App.Layout("first", App.Button("One"), App.Button("To Second", extra: $"LinkTo=\"{App.Layouts}second.xml\"", type: "layoutlink"));
-                App.Layout("second", App.Button("Two"));
-                App.Layout("third", App.Button("Three"));
-            });
+                Assert.DoesNotContain(app.Get<ToolStripMenuItem>("OpenLayoutMenuItem").DropDownItems.OfType<ToolStripItem>(), i => i.Text == "Third");
+            }, before: ThreeLayouts);
         }
 
         [Fact]
