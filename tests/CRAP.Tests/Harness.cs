@@ -110,7 +110,9 @@ namespace CRAP.Tests
         private void Answer()
         {
             var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !answered.Contains(f));
-            if (form == null) return;
+            // A dialog is answered once it has been shown, that is after its Load (which may pump
+            // messages itself) has run.
+            if (form == null || !(bool)typeof(Form).GetField("shown_raised", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)) return;
             answered.Add(form);
             Shown.Add(Text(form));
             // The answer runs from the dialog's own message loop, so that a dialog it opens in

@@ -23,6 +23,11 @@ namespace CRAP.Tests
                 {
                     var dialog = (CustomToolButtonAddEdit)f;
                     dialog.ButtonCaption.Text = "Pic";
+                    // Leaving a typed path shows its preview at once.
+                    dialog.ButtonImageFile.Text = image;
+                    typeof(Control).GetMethod("OnLeave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(dialog.ButtonImageFile, new object[] { System.EventArgs.Empty });
+                    Assert.Equal(new Size(16, 16), App.Get<PictureBox>(dialog, "ButtonImageFilePreview").Image.Size);
+                    dialog.ButtonImageFile.Text = string.Empty;
                     dialog.ButtonImageFileBrowse.PerformClick();
                     Assert.Equal(Functions.GetVariableFromFilePath(image), dialog.ButtonImageFile.Text);
                     Assert.Equal(new Size(16, 16), App.Get<PictureBox>(dialog, "ButtonImageFilePreview").Image.Size);

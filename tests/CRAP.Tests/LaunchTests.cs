@@ -29,9 +29,17 @@ namespace CRAP.Tests
         {
             App.Run(app =>
             {
-                // Cancelling the login stops the launch and leaves the window on top.
+                // Cancelling the login stops the launch and leaves the window on top. Under Legacy
+                // Black the dialog's button borders keep the theme's colour.
+                app.Click("ThemeLegacyBlack");
                 app.Click("AlwaysOnTop");
-                app.Then(DialogResult.Cancel).Then(DialogResult.OK);
+                app.Then(f =>
+                {
+                    using var plain = new LoginDialog();
+                    Functions.SetFormStyle(plain, ToolStripManager.Renderer.ToString().ToLower(), app.Get<Panel>("pnlMainContent").BackColor);
+                    Assert.Equal(plain.BtnConfirm.FlatAppearance.BorderColor, ((LoginDialog)f).BtnConfirm.FlatAppearance.BorderColor);
+                    f.DialogResult = DialogResult.Cancel;
+                }).Then(DialogResult.OK);
                 app.Buttons[0].PerformClick();
                 Assert.True(app.Main.TopMost);
                 Assert.False(File.Exists(App.Dir + "creds.txt"));

@@ -136,6 +136,8 @@ namespace CRAP.Tests
                 app.Then(f =>
                 {
                     var editor = (LayoutEditor)f;
+                    Assert.Equal("Yes", editor.ButtonListing.Rows[0].Cells["colIgnoreVariable"].FormattedValue);
+                    Assert.Equal("No", editor.ButtonListing.Rows[0].Cells["colIgnoreVariableWhitespace"].FormattedValue);
                     editor.MenuAddSeparator.PerformClick();
                     App.Get<ToolStripMenuItem>(editor, "MenuFileSave").PerformClick();
                     editor.MenuAddLinebreak.PerformClick();
@@ -148,7 +150,7 @@ namespace CRAP.Tests
                 Assert.Equal(2, app.Panel.Controls.Count);
                 Assert.Contains("Notice: The layout file has unsaved changes.", app.Shown.Last());
                 Assert.DoesNotContain("separator", File.ReadAllText(App.Dir + "backups/first_backup.xml"));
-            }, before: _ => App.Layout("first", App.Button("One")));
+            }, before: _ => App.Layout("first", App.Button("One", extra: "IgnoreVariable=\"True\"")));
         }
 
         [Fact]
