@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -18,6 +19,21 @@ namespace CRAP.Tests
                 Assert.NotNull(app.Buttons[1].Image);
             }, before: _ => App.Layout("tools", App.Button("Ping", "ping "), App.Button("")));
             Assert.Contains("tools.xml</LayoutFile>", File.ReadAllText(App.Dir + "settings.xml"));
+        }
+
+        [Fact]
+        public void ShowMeMessageReachesTheMinimizedWindow()
+        {
+            App.Run(app =>
+            {
+                // Minimizing needs the window manager that the tests run under.
+                app.Main.ActiveControl = app.Panel;
+                app.Main.WindowState = FormWindowState.Minimized;
+                Assert.True(App.Wait(() => app.Main.WindowState == FormWindowState.Minimized));
+                var message = Message.Create(app.Main.Handle, NativeMethods.WM_SHOWME, IntPtr.Zero, IntPtr.Zero);
+                app.Call("WndProc", message);
+                Assert.Same(app.Get<ComboBox>("cboVariable"), app.Main.ActiveControl);
+            }, before: _ => App.Layout("tools", App.Button("Ping")));
         }
     }
 }
