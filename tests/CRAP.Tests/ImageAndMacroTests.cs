@@ -44,6 +44,31 @@ namespace CRAP.Tests
         }
 
         [Fact]
+        public void LargeImageGetsASmallCopy()
+        {
+            var image = App.Layouts + "large.png";
+            var small = App.Layouts + "large_32x32.png";
+            App.Run(app =>
+            {
+                using (var bitmap = new Bitmap(64, 64)) bitmap.Save(image, ImageFormat.Png);
+                app.Then(f =>
+                {
+                    var dialog = (CustomToolButtonAddEdit)f;
+                    dialog.ButtonImageFile.Text = image;
+                    App.Call(dialog, "ButtonImageFilePreview_DoubleClick", dialog, System.EventArgs.Empty);
+                    Assert.Equal(Functions.GetVariableFromFilePath(small), dialog.ButtonImageFile.Text);
+                    f.DialogResult = DialogResult.Cancel;
+                }).Then(f =>
+                {
+                    App.All<ComboBox>(f).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = small;
+                    App.Press(f, "Save");
+                }).Then(DialogResult.Yes);
+                app.Click("AddButton");
+                using (var saved = Image.FromFile(small)) Assert.Equal(new Size(32, 32), saved.Size);
+            }, before: Start);
+        }
+
+        [Fact]
         public void MacroMenusInsertPlaceholdersIntoTheFields()
         {
             App.Run(app =>
