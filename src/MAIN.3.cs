@@ -196,6 +196,8 @@ namespace CRAP
 
 						CustomButton.LostFocus += new EventHandler((sndr, evnt) =>
 						{
+							// A reload of the panel removes a focused button before it loses focus.
+							if (CustomButton.Parent == null) return;
 							CustomButton.UseVisualStyleBackColor = false;
 							CustomButton.FlatStyle = FlatStyle.Flat;
 							CustomButton.FlatAppearance.BorderSize = 1;

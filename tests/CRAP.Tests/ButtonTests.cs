@@ -15,6 +15,8 @@ namespace CRAP.Tests
         private static void Menu(App app, string item, int index)
         {
             var menuItem = app.Get<ToolStripMenuItem>(item);
+            // A right-click focuses the button, and the reload removes that focused button.
+            app.Buttons[index].Focus();
             menuItem.Tag = index;
             menuItem.PerformClick();
         }
@@ -117,6 +119,7 @@ namespace CRAP.Tests
                 var copyTo = app.Get<ToolStripMenuItem>("CopyToLayout");
                 copyTo.Tag = 0;
                 copyTo.DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text == "Other").PerformClick();
+                app.Buttons[1].Focus();
                 var moveTo = app.Get<ToolStripMenuItem>("MoveToLayout");
                 moveTo.Tag = 1;
                 moveTo.DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text == "Other").PerformClick();
@@ -161,6 +164,7 @@ namespace CRAP.Tests
         {
             var data = new DataObject();
             data.SetData(typeof(ButtonCustomFocusCues), source);
+            source.Focus();
             Cursor.Position = target.PointToScreen(new System.Drawing.Point(target.Width / 2, target.Height / 2));
             App.Hold(keys);
             var args = new DragEventArgs(data, 0, Cursor.Position.X, Cursor.Position.Y, DragDropEffects.Copy, DragDropEffects.Copy);

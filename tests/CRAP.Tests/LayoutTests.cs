@@ -67,6 +67,8 @@ namespace CRAP.Tests
         {
             App.Run(app =>
             {
+                // A click focuses the link first, and the reload removes that focused button.
+                app.Buttons[1].Focus();
                 app.Buttons[1].PerformClick();
                 Assert.Equal(new[] { "Two" }, Captions(app));
             }, before: ThreeLayouts);
