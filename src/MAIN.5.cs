@@ -915,8 +915,6 @@ namespace CRAP
         {
             try
             {
-                cboVariable.BeginUpdate();
-
                 // ERROR HANDLING...
                 int index = e.Index >= 0 ? e.Index : -1;
                 Color SelectedBackColor, SelectedForeColor, BorderColor;
@@ -998,20 +996,11 @@ namespace CRAP
                         e.Graphics.DrawRectangle(BorderColorPen, BorderRect);
                     }
                 }
-
-                // DISPOSE OF OBJECTS...
-                e.Graphics.Dispose();
             }
             catch
             {
                 MessageBox.Show("Error while trying to draw the main combobox.",
                         "ComboBox Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                e.Graphics.Dispose();
-                cboVariable.EndUpdate();
-            }
-            finally
-            {
-                cboVariable.EndUpdate();
             }
         }
 

@@ -100,7 +100,7 @@ namespace CRAP
 							cboVariable.Items.Insert(0, HistoryText);
 
 							// Starts at 0 so this works...
-							if (cboVariable.Items.Count > Functions.SettingsData.History.Limit)
+							while (cboVariable.Items.Count > Functions.SettingsData.History.Limit)
 							{
 								// Items are inserted at index 0, so once Count exceeds Limit the
 								// oldest entry sits at index Limit. Example: with Limit 10 and 11

@@ -77,25 +77,33 @@ namespace CRAP.Tests
         }
 
         [Fact]
-        public void HistoryKeepsItsLimitAndCanBeCleared()
+        public void HistoryListOpensKeepsItsLimitAndCanBeCleared()
         {
             App.Run(app =>
             {
                 var variable = app.Get<ComboBox>("cboVariable");
-                app.Then(f => { App.Type(f, "2"); App.Press(f, "OK"); });
+                // The owner-drawn list paints every entry when it opens.
+                variable.DroppedDown = true;
+                for (var i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                Assert.True(variable.DroppedDown);
+                variable.DroppedDown = false;
+
+                // A lowered limit drops every entry past it on the next launch.
+                app.Then(f => { App.Type(f, "3"); App.Press(f, "OK"); });
                 app.Click("SetVariableHistoryLimit");
-                foreach (var text in new[] { "a", "b", "c" })
-                {
-                    variable.Text = text;
-                    app.Call("AddHistoryItem", text);
-                }
-                Assert.Equal(new[] { "c", "b" }, variable.Items.Cast<object>().Select(i => i.ToString()));
-                Assert.Equal(new[] { "c", "b" }, File.ReadAllLines(App.Dir + "history.dat"));
+                variable.Text = "a5";
+                app.Call("AddHistoryItem", "a5");
+                Assert.Equal(new[] { "a5", "a4", "a3" }, variable.Items.Cast<object>().Select(i => i.ToString()));
+                Assert.Equal(new[] { "a5", "a4", "a3" }, File.ReadAllLines(App.Dir + "history.dat"));
 
                 app.Then(DialogResult.Yes);
                 app.Click("ClearVariableHistory");
                 Assert.Empty(variable.Items);
-            }, before: _ => App.Layout("start"));
+            }, before: _ =>
+            {
+                App.Layout("start");
+                File.WriteAllLines(App.Dir + "history.dat", new[] { "a4", "a3", "a2", "a1" });
+            });
         }
     }
 }
