@@ -610,8 +610,8 @@ namespace CRAP
         }
 
         /// <summary>
-        /// The Add button has DialogResult set to OK in the designer. Setting DialogResult to None
-        /// here keeps the dialog open so the user can edit. Only direct launch checks
+        /// The Add button sets no DialogResult in the designer; each accepting path here sets OK,
+        /// and None keeps the dialog open so the user can edit. Only direct launch checks
         /// "&lt;var&gt;", and only in the suffix, ignoring case. The prefix is not checked.
         /// </summary>
         private void ButtonAddEdit_Click(object sender, EventArgs e)
@@ -971,7 +971,6 @@ namespace CRAP
             // ButtonAddEdit
             // 
             this.ButtonAddEdit.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.ButtonAddEdit.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.ButtonAddEdit.DisplayFocusCues = true;
             this.ButtonAddEdit.Location = new System.Drawing.Point(458, 250);
             this.ButtonAddEdit.Name = "ButtonAddEdit";

@@ -525,8 +525,9 @@ namespace CRAP
         /// </summary>
         private void ButtonListing_SelectionChanged(object sender, EventArgs e)
         {
-            // Disable buttons if there is no selection.
-            if (ButtonListing.SelectedRows.Count > 0 && CustomLayout.Count > 0)
+            // Disable buttons if there is no selection, or while a row that has already left the
+            // list is still selected (the grid reports that while it drops the row).
+            if (ButtonListing.SelectedRows.Count > 0 && ButtonListing.SelectedRows[0].Index < CustomLayout.Count)
             {
                 int SelectedRowIndex = ButtonListing.SelectedRows[0].Index;
                 // The selected row index is used directly as an index into CustomLayout. This
@@ -1455,7 +1456,7 @@ namespace CRAP
                             CustomLayout.Insert(SelectedIndex - Offset, ButtonIndex);
                             // The new position is selected again so that repeated moves keep
                             // acting on the same entry.
-                            ButtonListing.Rows[SelectedIndex - Offset].Cells[0].Selected = true;
+                            ButtonListing.CurrentCell = ButtonListing.Rows[SelectedIndex - Offset].Cells[0];
                         }
                         break;
                     case MoveDirection.Down:
@@ -1494,7 +1495,7 @@ namespace CRAP
                         {
                             CustomLayout.RemoveAt(SelectedIndex);
                             CustomLayout.Insert(SelectedIndex + Offset, ButtonIndex);
-                            ButtonListing.Rows[SelectedIndex + Offset].Cells[0].Selected = true;
+                            ButtonListing.CurrentCell = ButtonListing.Rows[SelectedIndex + Offset].Cells[0];
                         }
                         break;
                 }

@@ -30,18 +30,30 @@ namespace CRAP.Tests
         {
             App.Run(app =>
             {
+                // A direct launch without <var> asks first; "No" keeps the dialog open for changes.
+                Form dialog = null;
                 app.Then(f =>
                 {
-                    var dialog = (CustomToolButtonAddEdit)f;
-                    dialog.ButtonCaption.Text = "Ping";
-                    dialog.ButtonCommandPrefix.Text = "ping ";
-                    dialog.ButtonConfirmRun.Checked = true;
-                    dialog.ButtonAddEdit.PerformClick();
+                    var add = (CustomToolButtonAddEdit)(dialog = f);
+                    add.ButtonCaption.Text = "Ping";
+                    add.ButtonCommandPrefix.Text = "ping ";
+                    add.ButtonConfirmRun.Checked = true;
+                    add.ButtonSkipCommandWindow.Checked = true;
+                    add.ButtonCommandSuffix.Text = "-c 1";
+                    App.Click(add.ButtonAddEdit);
+                }).Then(f => { f.DialogResult = DialogResult.No; app.Again(dialog); })
+                  .Then(f =>
+                {
+                    var add = (CustomToolButtonAddEdit)f;
+                    add.ButtonCommandSuffix.Text += " <var>";
+                    App.Click(add.ButtonAddEdit);
                 });
                 app.Click("AddButton");
+                Assert.Contains("<var> was not found", string.Join("|", app.Shown));
                 Assert.Equal(new[] { "One", "Two", "Ping" }, Captions(app));
                 var saved = File.ReadAllText(Start);
                 Assert.Contains("Prefix=\"ping \"", saved);
+                Assert.Contains("Suffix=\"-c 1 &lt;var&gt;\"", saved);
                 Assert.Contains("ConfirmRun=\"True\"", saved);
             }, before: TwoButtons);
         }
@@ -98,6 +110,24 @@ namespace CRAP.Tests
                 Assert.Equal(new[] { "Three", "One" }, Captions(app));
                 Assert.DoesNotContain("Two", File.ReadAllText(Start));
             }, before: TwoButtons);
+        }
+
+        [Fact]
+        public void EditorMovesTheSelectedEntryAgainAndAgain()
+        {
+            App.Run(app =>
+            {
+                app.Then(f =>
+                {
+                    var editor = (LayoutEditor)f;
+                    editor.ButtonListing.CurrentCell = editor.ButtonListing.Rows[3].Cells[1];
+                    for (var i = 0; i < 3; i++) editor.MoveButtonUp.PerformClick();
+                    App.Get<ToolStripMenuItem>(editor, "MenuFileSave").PerformClick();
+                    editor.Close();
+                });
+                app.Click("LayoutEditorMenuItem");
+                Assert.Equal(new[] { "Four", "One", "Two", "Three" }, Captions(app));
+            }, before: _ => App.Layout("start", App.Button("One"), App.Button("Two"), App.Button("Three"), App.Button("Four")));
         }
 
         [Fact]
