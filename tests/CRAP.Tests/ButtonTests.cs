@@ -40,13 +40,13 @@ namespace CRAP.Tests
                     add.ButtonConfirmRun.Checked = true;
                     add.ButtonSkipCommandWindow.Checked = true;
                     add.ButtonCommandSuffix.Text = "-c 1";
-                    App.Click(add.ButtonAddEdit);
+                    add.ButtonAddEdit.PerformClick();
                 }).Then(f => { f.DialogResult = DialogResult.No; app.Again(dialog); })
                   .Then(f =>
                 {
                     var add = (CustomToolButtonAddEdit)f;
                     add.ButtonCommandSuffix.Text += " <var>";
-                    App.Click(add.ButtonAddEdit);
+                    add.ButtonAddEdit.PerformClick();
                 });
                 app.Click("AddButton");
                 Assert.Contains("<var> was not found", string.Join("|", app.Shown));

@@ -135,9 +135,6 @@ namespace CRAP.Tests
         /// <summary>Clicks the dialog's button whose caption, less its &amp;, is the given text.</summary>
         public static void Press(Control dialog, string caption) => All<Button>(dialog).First(b => b.Text.Replace("&", "") == caption).PerformClick();
 
-        /// <summary>Clicks a button as the mouse does; Mono's PerformClick skips the button's DialogResult.</summary>
-        public static void Click(Button button) => Call(button, "OnClick", EventArgs.Empty);
-
         public static IEnumerable<T> All<T>(Control parent) where T : Control =>
             parent.Controls.Cast<Control>().SelectMany(c => (c is T t ? new[] { t } : new T[0]).Concat(All<T>(c)));
 
