@@ -26,7 +26,6 @@ namespace CRAP
                 {
                     Tag = FavoriteItemData.GetID()
                 };
-                FavoritesDropDownButton.DropDownItems.Add(NewFavoritesMenuSeparator);
                 // The handler looks the favourite up again by the ID kept in Tag. If it is no
                 // longer in the list, the click does nothing.
                 NewFavoritesMenuSeparator.Click += delegate(object sndr, EventArgs evnt)
@@ -214,23 +213,22 @@ namespace CRAP
                             // A menu item cannot sit in two drop-downs, so a changed category
                             // needs a move. The item is taken out of its old parent, with the
                             // parent itself removed if it becomes empty, then added under the new
-                            // category.
+                            // category, or at the top level when the category is empty.
                             if (FavoriteToEdit.DisplayCategory != OldFavoriteCategory)
                             {
                                 // If category has changed it has to be moved
                                 Functions.FavoriteVariables.Remove(FavoriteToEdit);
-                                // The count is read before the removal. A value of 1 means the
-                                // clicked item is the only one left, so the category entry goes
-                                // with it.
-                                if (ownerDropDown.Items.Count == 1)
+                                ownerDropDown.Items.Remove(clickedFavoriteMenuItem);
+                                if (OldFavoriteCategory.Length > 0 && ownerDropDown.Items.Count == 0)
                                 {
-                                    FavoritesDropDownButton.DropDownItems.Remove(clickedFavoriteMenuItem.OwnerItem);
+                                    FavoritesDropDownButton.DropDownItems.Remove(ownerDropDown.OwnerItem);
                                 }
-                                else
+                                if (FavoriteToEdit.DisplayCategory.Length == 0)
                                 {
-                                    ownerDropDown.Items.Remove(clickedFavoriteMenuItem);
+                                    FavoritesDropDownButton.DropDownItems.Add(clickedFavoriteMenuItem);
+                                    Functions.FavoriteVariables.Add(FavoriteToEdit);
                                 }
-                                if (!FavoritesDropDownButton.DropDownItems.ContainsKey(FavoriteToEdit.DisplayCategory))
+                                else if (!FavoritesDropDownButton.DropDownItems.ContainsKey(FavoriteToEdit.DisplayCategory))
                                 {
                                     ToolStripMenuItem NewFavoritesCategory = new ToolStripMenuItem()
                                     {

@@ -59,6 +59,51 @@ namespace CRAP.Tests
             }, before: _ => App.Layout("start"));
         }
 
+        /// <summary>The favourites menu as text: a category's items in brackets, "-" a separator, "!"
+        /// before an item that another menu owns.</summary>
+        private static string Tree(ToolStrip menu) => string.Join(",", menu.Items.Cast<ToolStripItem>().Select(i => (i.Owner == menu ? "" : "!") +
+            (i is ToolStripSeparator ? "-" : i.Text + (i is ToolStripMenuItem m && m.DropDownItems.Count > 0 ? "[" + Tree(m.DropDown) + "]" : ""))));
+
+        [Fact]
+        public void FavoritesShowOnceWhereTheirCategorySays()
+        {
+            App.Run(app =>
+            {
+                var menu = app.Get<ToolStripDropDownButton>("FavoritesDropDownButton").DropDown;
+                var variable = app.Get<ComboBox>("cboVariable");
+                Assert.Equal("Servers[web01,-,web02],Databases[db02],-,top", Tree(menu));
+
+                // Each edit moves the favourite to its new category, or to the top level when the
+                // category is emptied, and an emptied category goes.
+                foreach (var (category, text, to, expected) in new[]
+                {
+                    ("Databases", "db02", "Servers", "Servers[web01,-,web02,db02],-,top"),
+                    ("Servers", "web01", "", "Servers[-,web02,db02],-,top,web01"),
+                })
+                {
+                    app.Then(f =>
+                    {
+                        var dialog = (FavoriteAddEditDialog)f;
+                        dialog.TxtFavoriteCategory.Text = to;
+                        dialog.BtnAddEdit.PerformClick();
+                    });
+                    var item = Favorite(app, category, text);
+                    var before = item.Owner;
+                    app.Click(item, Keys.Shift);
+                    Assert.Equal(expected, Tree(menu));
+                    Assert.DoesNotContain(item, before.Items.Cast<ToolStripItem>());
+                    Favorite(app, to.Length > 0 ? to : text, text).PerformClick();
+                    Assert.Equal(text, variable.Text);
+                }
+            }, before: _ =>
+            {
+                App.Layout("start");
+                File.WriteAllText(App.Dir + "favorites.xml", "<CRAP_Favorites><FileFormatVersion>2</FileFormatVersion><Favorites>" +
+                    string.Concat(new[] { "web01|Servers", "-|Servers", "web02|Servers", "db02|Databases", "-|", "top|" }.Select(f => f.Split('|'))
+                        .Select(f => $"<Favorite Title=\"{f[0]}\" Variable=\"{f[0]}\" Category=\"{f[1]}\" />")) + "</Favorites></CRAP_Favorites>");
+            });
+        }
+
         [Fact]
         public void LegacyFavoritesCanBeUsedEditedAndDeleted()
         {
