@@ -529,7 +529,8 @@ namespace CRAP
                     if (Functions.SettingsData.FileFormatVersion >= 1)
                     {
                         // Position and size are set before WindowState. A maximized window then
-                        // restores to the saved normal bounds.
+                        // restores to the saved normal bounds, and is not centred over them.
+                        StartPosition = FormStartPosition.Manual;
                         Left = Functions.SettingsData.ClosedState.Left;
                         Top = Functions.SettingsData.ClosedState.Top;
                         Width = Functions.SettingsData.ClosedState.Width;

@@ -574,6 +574,33 @@ namespace CRAP
 					{
 						foreach (CustomToolButton CTB in CustomLayout)
 						{
+							// Format version 1 files only stored separators and line breaks as
+							// captions; rewrite them to the control type and blank every
+							// command field so they are not treated as buttons.
+							if (CustomToolButtonsItemSource.FileFormatVersion == 1)
+							{
+								// Backwards Compatibility section...
+								// Converting file format version 1 configuration settings.
+								if (CTB.Caption.ToLower() == "separator" || CTB.Caption.ToLower() == "linebreak")
+								{
+									CTB.ControlType = CTB.Caption.ToLower();
+									CTB.Caption = string.Empty;
+									CTB.CommandPrefix = string.Empty;
+									CTB.CommandSuffix = string.Empty;
+									CTB.ConfirmRun = string.Empty;
+									CTB.IgnoreVariable = string.Empty;
+									CTB.IgnoreVariableWhitespace = string.Empty;
+									CTB.KeepCommandWindowOpen = string.Empty;
+									CTB.SkipCommandWindow = string.Empty;
+									CTB.WorkingDirectory = string.Empty;
+									CTB.ImageFile = string.Empty;
+								}
+								else
+								{
+									CTB.ControlType = "button";
+								}
+							}
+
 							// Hidden entries become an invisible placeholder button whatever their
 							// type, so the panel keeps one control per entry for index based
 							// lookups and swaps.
@@ -612,33 +639,6 @@ namespace CRAP
 							}
 							else
 							{
-								// Format version 1 files only stored separators and line breaks as
-								// captions; rewrite them to the control type and blank every
-								// command field so they are not treated as buttons.
-								if (CustomToolButtonsItemSource.FileFormatVersion == 1)
-								{
-									// Backwards Compatibility section...
-									// Converting file format version 1 configuration settings.
-									if (CTB.Caption.ToLower() == "separator" || CTB.Caption.ToLower() == "linebreak")
-									{
-										CTB.ControlType = CTB.Caption.ToLower();
-										CTB.Caption = string.Empty;
-										CTB.CommandPrefix = string.Empty;
-										CTB.CommandSuffix = string.Empty;
-										CTB.ConfirmRun = string.Empty;
-										CTB.IgnoreVariable = string.Empty;
-										CTB.IgnoreVariableWhitespace = string.Empty;
-										CTB.KeepCommandWindowOpen = string.Empty;
-										CTB.SkipCommandWindow = string.Empty;
-										CTB.WorkingDirectory = string.Empty;
-										CTB.ImageFile = string.Empty;
-									}
-									else
-									{
-										CTB.ControlType = "button";
-									}
-								}
-
 								CreateCRAPControl(CTB);
 								CTB.DisplayImage?.Dispose();
 							}

@@ -161,9 +161,13 @@ namespace CRAP.Tests
             App.Run(app =>
             {
                 Assert.Equal(new[] { "One" }, Captions(app));
-                Assert.Equal(2, app.Panel.Controls.Count);
-                Assert.IsType<Panel>(app.Panel.Controls[1]);
-            }, before: _ => File.WriteAllText(App.Layout("old", App.Button("One", "ping "), App.Button("separator")), File.ReadAllText(App.Layouts + "old.xml").Replace("<FileFormatVersion>2", "<FileFormatVersion>1").Replace("ControlType=\"button\" ", "")));
+                Assert.Equal(3, app.Panel.Controls.Count);
+                Assert.IsType<Panel>(app.Panel.Controls[2]);
+                // The hidden entry is converted too, so the statistics count it.
+                app.Then(DialogResult.OK);
+                app.Click("LayoutStatsMenuItem");
+                Assert.Contains("Button:\t\t1 / 1", app.Shown.Single());
+            }, before: _ => File.WriteAllText(App.Layout("old", App.Button("One", "ping "), App.Button("Two").Replace("True", "False"), App.Button("separator")), File.ReadAllText(App.Layouts + "old.xml").Replace("<FileFormatVersion>2", "<FileFormatVersion>1").Replace("ControlType=\"button\" ", "")));
         }
     }
 }

@@ -17,7 +17,12 @@ namespace CRAP.Tests
                 Assert.Equal(new[] { "Ping", "" }, app.Buttons.Select(b => b.Text.Trim()).ToArray());
                 // A button with no image and no caption shows the default image.
                 Assert.NotNull(app.Buttons[1].Image);
-            }, before: _ => App.Layout("tools", App.Button("Ping", "ping "), App.Button("")));
+                Assert.Equal(new System.Drawing.Point(100, 80), app.Main.Location);
+            }, before: _ =>
+            {
+                File.WriteAllText(App.Dir + "settings.xml", $"<CRAP_Settings><FileFormatVersion>2</FileFormatVersion><ClosedState><Left>100</Left><Top>80</Top><Width>600</Width><Height>400</Height><LayoutFile>{App.Layouts}tools.xml</LayoutFile></ClosedState></CRAP_Settings>");
+                App.Layout("tools", App.Button("Ping", "ping "), App.Button(""));
+            });
             Assert.Contains("tools.xml</LayoutFile>", File.ReadAllText(App.Dir + "settings.xml"));
         }
 
