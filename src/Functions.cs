@@ -1117,7 +1117,7 @@ namespace CRAP
                     LaunchedItem.StartInfo.WorkingDirectory = GetFilePathFromVariable(WorkingDir.RemoveDoubleQuotes());
                 }
 
-                LaunchedItem.StartInfo.FileName = ApplicationFile;
+                LaunchedItem.StartInfo.FileName = ApplicationFile.RemoveDoubleQuotes();
 
                 if (ApplicationLaunch)
                 {

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -21,6 +22,15 @@ namespace CRAP
         public LoginDialog()
         {
             InitializeComponent();
+        }
+
+        // HRTextBox fits its height on load by switching its inner box to multiline and back,
+        // which drops the password mask under Mono; the mask is set again once the dialog shows.
+        protected override void OnShown(EventArgs e)
+        {
+            PasswordTextBox.PasswordChar = false;
+            PasswordTextBox.PasswordChar = true;
+            base.OnShown(e);
         }
 
         // Designer generated code

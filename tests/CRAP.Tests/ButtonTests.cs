@@ -177,8 +177,10 @@ namespace CRAP.Tests
         {
             App.Run(app =>
             {
+                // The program is a script that writes its arguments; the button it makes runs it.
                 var program = Path.Combine(App.Dir, "layouts", "tool.exe");
-                File.WriteAllText(program, "");
+                File.WriteAllText(program, $"#!/bin/sh\necho ran \"$@\" > {App.Dir}launched.txt\n");
+                System.Diagnostics.Process.Start("chmod", "+x " + program).WaitForExit();
                 App.Hold(Keys.Control);
                 var data = new DataObject(DataFormats.FileDrop, new[] { program, App.Dir + "notes.txt" });
                 app.Call("FlpMain_DragEnter", app.Panel, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
@@ -186,6 +188,8 @@ namespace CRAP.Tests
                 App.Hold(Keys.None);
                 Assert.Contains("tool.exe", File.ReadAllText(Start));
                 Assert.Equal(3, app.Buttons.Length);
+                app.Buttons[2].PerformClick();
+                Assert.True(App.Wait(() => File.Exists(App.Dir + "launched.txt")), string.Join("|", app.Shown));
             }, before: TwoButtons);
         }
 

@@ -49,6 +49,8 @@ namespace CRAP.Tests
                     var login = (LoginDialog)f;
                     login.UsernameTextBox.Text = "bob";
                     login.PasswordTextBox.Text = "secret";
+                    // The password box draws mask characters (Mono's text document holds them).
+                    Assert.NotEmpty(App.Get<string>(App.Get<object>(App.Get<TextBox>(login.PasswordTextBox, "HRText"), "document"), "password_char"));
                     login.BtnConfirm.PerformClick();
                 }).Then(DialogResult.Yes);
                 app.Buttons[0].PerformClick();

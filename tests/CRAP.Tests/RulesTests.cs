@@ -81,7 +81,7 @@ namespace CRAP.Tests
                 app.Buttons[0].PerformClick();
                 Assert.True(App.Wait(() => File.Exists(App.Dir + "launched.txt") && File.ReadAllText(App.Dir + "launched.txt").Length > 0));
                 Assert.Equal("[host2]", File.ReadAllText(App.Dir + "launched.txt").Trim());
-            }, before: _ => App.Layout("start", App.Button("Direct", "/bin/sh", "-c \"echo [<var>] > launched.txt\"", $"SkipCommandWindow=\"True\" WorkingDirectory=\"{App.Dir}\"")));
+            }, before: _ => App.Layout("start", App.Button("Direct", "\"/bin/sh\"", "-c \"echo [<var>] > launched.txt\"", $"SkipCommandWindow=\"True\" WorkingDirectory=\"{App.Dir}\"")));
         }
 
         [Fact]
