@@ -54,7 +54,7 @@ namespace CRAP
                                 // If the separator is the last item in its category's drop-down,
                                 // the whole category entry is removed. This keeps an empty
                                 // category out of the menu.
-                                if (ownerFavoritesDropDown.Items.Count == 1)
+                                if (ownerFavoritesDropDown.Items.Count == 1 && clickedFavoritesMenuItem.OwnerItem != FavoritesDropDownButton)
                                 {
                                     FavoritesDropDownButton.DropDownItems.Remove(clickedFavoritesMenuItem.OwnerItem);
                                 }
@@ -71,7 +71,7 @@ namespace CRAP
                     {
                         ssButtonInfo.Text = "Removed separator.";
                         Functions.FavoriteVariables.Remove(FavoriteToDelete);
-                        if (ownerFavoritesDropDown.Items.Count == 1)
+                        if (ownerFavoritesDropDown.Items.Count == 1 && clickedFavoritesMenuItem.OwnerItem != FavoritesDropDownButton)
                         {
                             FavoritesDropDownButton.DropDownItems.Remove(clickedFavoritesMenuItem.OwnerItem);
                         }
@@ -273,7 +273,7 @@ namespace CRAP
                                 break;
                             case DialogResult.Yes:
                                 Functions.FavoriteVariables.Remove(FavoriteToEdit);
-                                if (ownerDropDown.Items.Count == 1)
+                                if (ownerDropDown.Items.Count == 1 && clickedFavoriteMenuItem.OwnerItem != FavoritesDropDownButton)
                                 {
                                     FavoritesDropDownButton.DropDownItems.Remove(clickedFavoriteMenuItem.OwnerItem);
                                 }
@@ -290,7 +290,7 @@ namespace CRAP
                     else if (ModifierKeys == (Keys.Control | Keys.Shift))
                     {
                         Functions.FavoriteVariables.Remove(FavoriteToEdit);
-                        if (ownerDropDown.Items.Count == 1)
+                        if (ownerDropDown.Items.Count == 1 && clickedFavoriteMenuItem.OwnerItem != FavoritesDropDownButton)
                         {
                             FavoritesDropDownButton.DropDownItems.Remove(clickedFavoriteMenuItem.OwnerItem);
                         }

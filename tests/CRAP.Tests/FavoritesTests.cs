@@ -56,6 +56,15 @@ namespace CRAP.Tests
                 app.Then(DialogResult.Yes);
                 app.Click(Favorite(app, "Servers", "Mail"), Keys.Control);
                 Assert.Empty(Functions.FavoriteVariables);
+
+                // The only favourite at the top level goes alone; the Favorites button stays.
+                var button = app.Get<ToolStripDropDownButton>("FavoritesDropDownButton");
+                variable.Text = "solo1";
+                app.Then(f => ((FavoriteAddEditDialog)f).BtnAddEdit.PerformClick());
+                app.Click("AddCurrentVariableToFavoriteList");
+                app.Click(Favorite(app, "solo1", "solo1"), Keys.Control | Keys.Shift);
+                Assert.Empty(button.DropDownItems);
+                Assert.NotNull(button.Owner);
             }, before: _ => App.Layout("start"));
         }
 
