@@ -77,11 +77,11 @@ namespace CRAP
         public override Color RaftingContainerGradientBegin => Color.FromArgb(255, 43, 43, 43);
         public override Color RaftingContainerGradientEnd => Color.FromArgb(255, 43, 43, 43);
         /// <summary>
-        /// The separator pairs a lighter and a darker line (65 over 32) to give an etched groove on
+        /// The separator pairs a darker and a lighter line (32 over 65) to give an etched groove on
         /// the 43 grey bar.
         /// </summary>
-        public override Color SeparatorDark => Color.FromArgb(255, 65, 65, 65);
-        public override Color SeparatorLight => Color.FromArgb(255, 32, 32, 32);
+        public override Color SeparatorDark => Color.FromArgb(255, 32, 32, 32);
+        public override Color SeparatorLight => Color.FromArgb(255, 65, 65, 65);
         public override Color StatusStripGradientBegin => Color.FromArgb(255, 43, 43, 43);
         public override Color StatusStripGradientEnd => Color.FromArgb(255, 43, 43, 43);
         public override Color ToolStripBorder => Color.FromArgb(255, 65, 65, 65);

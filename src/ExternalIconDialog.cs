@@ -53,8 +53,8 @@ namespace CRAP {
 
         private void ChkShowCheckboard_CheckedChanged(object sender, EventArgs e) {
             if (chkDisplayListCheckboard.CheckState == CheckState.Checked) {
-                // The light colour is passed in, but DrawCheckboard takes its colours from the
-                // tool strip renderer and returns a cached bitmap, so toggling does not redraw it.
+                // DrawCheckboard returns a cached bitmap until the theme changes, so toggling does
+                // not redraw it.
                 ListIconBrowser.BackgroundImage = ExternalIconHelper.DrawCheckboard(this.BackColor, ControlPaint.Light(this.BackColor, .25f));
                 ListIconBrowser.BackgroundImageTiled = true;
             } else {

@@ -89,6 +89,7 @@ namespace CRAP {
                     // on the native handle.
                     var ResultIcon = (Icon)Icon.FromHandle(hDisplayIcon).Clone();
                     DestroyIcon(hDisplayIcon);
+                    hDisplayIcon = IntPtr.Zero;
                     return ResultIcon;
                 } else {
                     if (!SuppressErrorMessages) {
@@ -101,7 +102,8 @@ namespace CRAP {
                 return null;
             } finally {
                 // This runs on every path, including the early returns, and calls DestroyIcon on
-                // whatever handle the shared static field then holds.
+                // whatever handle the shared static field then holds; a handle already destroyed
+                // has been cleared from it, so none is destroyed twice.
                 DestroyIcon(hDisplayIcon);
             }
         }
@@ -141,6 +143,7 @@ namespace CRAP {
                     hDisplayIcon = ExtractAssociatedIcon(TargetHandle, InputFileName, out iIconIndex);
                     ImageListIcon = (Icon)Icon.FromHandle(hDisplayIcon).Clone();
                     DestroyIcon(hDisplayIcon);
+                    hDisplayIcon = IntPtr.Zero;
                     // Each image is keyed by its index string, which matches the text added to
                     // TempList on the next line.
                     TargetImageList.Images.Add(iIconIndex.ToString(), ImageListIcon);
@@ -168,7 +171,7 @@ namespace CRAP {
             Bitmap DisposableCheckerboard32 = new Bitmap(32, 32);
             const int BoardSize = 2;
             using (Graphics CheckerboardDrawer = Graphics.FromImage(DisposableCheckerboard32)) {
-                using (SolidBrush Darken = new SolidBrush(ControlPaint.Light(((ToolStripProfessionalRenderer)ToolStripManager.Renderer).ColorTable.MenuItemBorder, .75f))) {
+                using (SolidBrush Darken = new SolidBrush(DarkColor)) {
                     CheckerboardDrawer.FillRectangle(Darken, new Rectangle(0, 0, 32, 32));
                 }
 
@@ -178,7 +181,7 @@ namespace CRAP {
                         // A cell is lit when row and column are both even or both odd, so cell
                         // (0,0) is lit and (1,0) keeps the base colour.
                         if ((Height % 2 == 0 && Width % 2 == 0) || (Height % 2 != 0 && Width % 2 != 0)) {
-                            using (SolidBrush Lighten2 = new SolidBrush(((ToolStripProfessionalRenderer)ToolStripManager.Renderer).ColorTable.MenuItemSelected)) {
+                            using (SolidBrush Lighten2 = new SolidBrush(LightColor)) {
                                 CheckerboardDrawer.FillRectangle(Lighten2, new Rectangle(Width * BoardSize, Height * BoardSize, BoardSize, BoardSize));
                             }
                         }

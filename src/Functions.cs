@@ -972,7 +972,7 @@ namespace CRAP
                     {
                         if (ExternalIconHelper.ExternalIconSource.Any(s => TargetIconFile.ToLower().EndsWith(s)))
                         {
-                            var TempIcon = ExternalIconHelper.GetIcon(FormHandle, TargetIconFile, IconIndex, true);
+                            using var TempIcon = ExternalIconHelper.GetIcon(FormHandle, TargetIconFile, IconIndex, true);
                             if (TempIcon != null)
                             {
                                 var TempConvert = ScaleImage(TempIcon.ToBitmap(), 32, 32);

@@ -314,7 +314,7 @@ namespace CRAP
                                 {
                                     // FormHandle must be set before this is read, because it is
                                     // passed through to the icon lookup.
-                                    Icon tempExternalIcon = ExternalIconHelper.GetIcon(FormHandle, TargetIconFile, IconIndex, true);
+                                    using Icon tempExternalIcon = ExternalIconHelper.GetIcon(FormHandle, TargetIconFile, IconIndex, true);
 
                                     _DisplayImage = Functions.ScaleImage(tempExternalIcon.ToBitmap(), 16, 16, false);
                                 }
@@ -375,10 +375,9 @@ namespace CRAP
         {
             get
             {
-                // Unlike the ShouldSerialize methods, these grid checks compare ControlType
-                // case-sensitively, so a type loaded as "Button" is serialized as a button but
-                // shown as "n/a" here.
-                if (ControlType == "button")
+                // Like the ShouldSerialize methods, these grid checks ignore the case of
+                // ControlType, so a type loaded as "Button" is shown as a button.
+                if (ControlType.ToLower() == "button")
                 {
                     return CommandPrefix;
                 }
@@ -394,7 +393,7 @@ namespace CRAP
         {
             get
             {
-                if (ControlType == "button")
+                if (ControlType.ToLower() == "button")
                 {
                     return CommandSuffix;
                 }
@@ -410,7 +409,7 @@ namespace CRAP
         {
             get
             {
-                if (ControlType == "button")
+                if (ControlType.ToLower() == "button")
                 {
                     return WorkingDirectory;
                 }
@@ -426,7 +425,7 @@ namespace CRAP
         {
             get
             {
-                if (ControlType == "button")
+                if (ControlType.ToLower() == "button")
                 {
                     // IsTrueFalse turns the stored text flag into Yes or No; for rows that are not
                     // buttons the column shows "n/a" instead.
@@ -444,7 +443,7 @@ namespace CRAP
         {
             get
             {
-                if (ControlType == "button")
+                if (ControlType.ToLower() == "button")
                 {
                     return IgnoreVariable.IsTrueFalse() ? "Yes" : "No";
                 }
@@ -460,7 +459,7 @@ namespace CRAP
         {
             get
             {
-                if (ControlType == "button")
+                if (ControlType.ToLower() == "button")
                 {
                     return IgnoreVariableWhitespace.IsTrueFalse() ? "Yes" : "No";
                 }
@@ -476,7 +475,7 @@ namespace CRAP
         {
             get
             {
-                if (ControlType == "button")
+                if (ControlType.ToLower() == "button")
                 {
                     return KeepCommandWindowOpen.IsTrueFalse() ? "Yes" : "No";
                 }
@@ -491,7 +490,7 @@ namespace CRAP
         {
             get
             {
-                if (ControlType == "button")
+                if (ControlType.ToLower() == "button")
                 {
                     return SkipCommandWindow.IsTrueFalse() ? "Yes" : "No";
                 }
@@ -507,7 +506,7 @@ namespace CRAP
         {
             get
             {
-                if (ControlType == "layoutlink")
+                if (ControlType.ToLower() == "layoutlink")
                 {
                     return LinkTo;
                 }
