@@ -452,11 +452,11 @@ namespace CRAP
 
                 ToolTipCustomToolButtonAddEdit.OwnerDraw = true;
 
-                // When the sender is a control, the size is measured from that control's tip text
-                // in the form font, so the drawn text fits.
-                if (sender.GetType() != typeof(ToolTip))
+                // The size is measured from the tip text of the control it belongs to, in the
+                // form font, so the drawn text fits.
+                if (e.AssociatedControl != null)
                 {
-                    e.ToolTipSize = TextRenderer.MeasureText(ToolTipCustomToolButtonAddEdit.GetToolTip((Control) sender), this.Font);
+                    e.ToolTipSize = TextRenderer.MeasureText(ToolTipCustomToolButtonAddEdit.GetToolTip(e.AssociatedControl), this.Font);
                 }
             }
         }
@@ -546,7 +546,7 @@ namespace CRAP
                 {
                     string TargetIconFile = Functions.GetFilePathFromVariable(IconSplit[0]);
 
-                    if (ExternalIconHelper.ExternalIconSource.Any(s => TargetIconFile.EndsWith(s)))
+                    if (ExternalIconHelper.ExternalIconSource.Any(s => TargetIconFile.ToLower().EndsWith(s)))
                     {
                         if (File.Exists(TargetIconFile))
                         {

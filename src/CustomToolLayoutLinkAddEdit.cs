@@ -396,7 +396,7 @@ namespace CRAP
                 {
                     string TargetIconFile = Functions.GetFilePathFromVariable(ControlText[0], false);
                     // Check if the file supports multiple icons, or just one.
-                    if (ExternalIconHelper.ExternalIconSource.Any(s => TargetIconFile.EndsWith(s)))
+                    if (ExternalIconHelper.ExternalIconSource.Any(s => TargetIconFile.ToLower().EndsWith(s)))
                     {
                         if (System.IO.File.Exists(TargetIconFile))
                         {
@@ -485,12 +485,11 @@ namespace CRAP
             else
             {
                 this.ToolTipCustomLayoutLink.OwnerDraw = true;
-                var controlType = sender.GetType();
-                // The sender is measured only when it is not the ToolTip itself, since GetToolTip
-                // needs the control the tip belongs to.
-                if (controlType != typeof(ToolTip))
+                // The sender is the ToolTip itself, so the tip is measured for the control it
+                // belongs to.
+                if (e.AssociatedControl != null)
                 {
-                    e.ToolTipSize = TextRenderer.MeasureText(this.ToolTipCustomLayoutLink.GetToolTip((Control)sender), this.Font);
+                    e.ToolTipSize = TextRenderer.MeasureText(this.ToolTipCustomLayoutLink.GetToolTip(e.AssociatedControl), this.Font);
                 }
             }
         }

@@ -253,7 +253,11 @@ namespace CRAP
                 e.Cancel = false;
             }
 
-            // Clean up in-use Images.
+            // Clean up in-use Images, once the editor really closes.
+            if (e.Cancel)
+            {
+                return;
+            }
             for (int index = 0; index < CustomLayout.Count; index++)
             {
                 CustomLayout[index].DisplayImage?.Dispose();
@@ -275,8 +279,8 @@ namespace CRAP
         }
 
         /// <summary>
-        /// Replaces CustomLayout with the deserialized list. If the file does not exist, nothing
-        /// changes and the current list and grid binding are kept.
+        /// Replaces CustomLayout with the deserialized list. If the file does not exist, the
+        /// current list is kept. Either way the grid is bound to CustomLayout at the end.
         /// </summary>
         public void LoadLayoutData(string FileName)
         {
@@ -297,7 +301,7 @@ namespace CRAP
                     }
                     // CustomLayout now points to a new BindingList instance, so the grid binding
                     // has to be rebuilt afterwards. That is why SetDataGridViewBindings is called
-                    // at the end of the success path.
+                    // at the end.
                     CustomLayout = CustomButtonsData.Buttons;
 
                     // Check if loaded version is from an older (incompatible) release.
@@ -334,8 +338,6 @@ namespace CRAP
                             }
                         }
                     }
-
-                    SetDataGridViewBindings(ButtonListing);
                 }
             }
             catch (Exception Ex)
@@ -343,9 +345,11 @@ namespace CRAP
                 _ = MessageBox.Show($"Error while loading CRAP custom button data.{Environment.NewLine}{Environment.NewLine}{Ex.Message}", "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 // This clears whatever instance CustomLayout points to when the exception was
                 // thrown. If deserialization succeeded but a later step failed, that is the new
-                // list, which has not been bound to the grid yet.
+                // list.
                 CustomLayout.Clear();
             }
+
+            SetDataGridViewBindings(ButtonListing);
         }
 
         public bool PrepareThenSaveLayoutData(string FileName)
@@ -557,6 +561,7 @@ namespace CRAP
 
                 // General
                 DeleteButton.Enabled = true;
+                MenuEditDeleteSelectedButton.Enabled = true;
 
                 // Menu Controls
                 MenuEditMoveButtonDown.Enabled = true;
@@ -874,13 +879,13 @@ namespace CRAP
         }
 
         /// <summary>
-        /// With Shift held, the separator is inserted before the selected row, which requires a
-        /// selection. Otherwise it is appended at the end.
+        /// With Shift held and a row selected, the separator is inserted before the selected row.
+        /// Otherwise it is appended at the end.
         /// </summary>
         private void AddSeparator_Click(object sender, EventArgs e)
         {
             // Check if the shift key was being pressed when the 'Add' -> 'Separator' option was clicked.
-            if (Control.ModifierKeys == Keys.Shift)
+            if (Control.ModifierKeys == Keys.Shift && ButtonListing.SelectedRows.Count > 0)
             {
                 CustomLayout.Insert(ButtonListing.SelectedRows[0].Index, new CustomToolButton { ControlType = "separator", Visible = "true" });
             }
@@ -898,13 +903,13 @@ namespace CRAP
         }
 
         /// <summary>
-        /// With Shift held, the line break is inserted before the selected row, which requires a
-        /// selection. Otherwise it is appended at the end.
+        /// With Shift held and a row selected, the line break is inserted before the selected row.
+        /// Otherwise it is appended at the end.
         /// </summary>
         private void AddLinebreak_Click(object sender, EventArgs e)
         {
             // Check if the shift key was being pressed when the 'Add' -> 'Line Break' option was clicked.
-            if (Control.ModifierKeys == Keys.Shift)
+            if (Control.ModifierKeys == Keys.Shift && ButtonListing.SelectedRows.Count > 0)
             {
                 CustomLayout.Insert(ButtonListing.SelectedRows[0].Index, new CustomToolButton { ControlType = "linebreak", Visible = "true" });
             }

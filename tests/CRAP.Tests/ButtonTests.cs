@@ -71,8 +71,9 @@ namespace CRAP.Tests
                     dialog.ButtonAddEdit.PerformClick();
                 });
                 app.Click("AddLayoutLink");
-                app.Click("AddSeparator");
-                app.Click("AddLinebreak");
+                // Shift inserts before the selected entry; with none selected they are appended.
+                app.Click(app.Get<ToolStripMenuItem>("AddSeparator"), Keys.Shift);
+                app.Click(app.Get<ToolStripMenuItem>("AddLinebreak"), Keys.Shift);
                 var saved = File.ReadAllText(Start);
                 Assert.Contains("ControlType=\"layoutlink\"", saved);
                 Assert.Contains("LinkTo=\"&lt;appdir&gt;layouts/other.xml\"", saved);

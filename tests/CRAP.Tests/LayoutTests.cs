@@ -143,8 +143,11 @@ namespace CRAP.Tests
                     editor.MenuAddSeparator.PerformClick();
                     App.Get<ToolStripMenuItem>(editor, "MenuFileSave").PerformClick();
                     editor.MenuAddLinebreak.PerformClick();
+                    // Cancel keeps the editor open with its images.
                     editor.Close();
-                }).Then(DialogResult.No);
+                    Assert.True(editor.MenuAddButton.Image.Width > 0);
+                    editor.Close();
+                }).Then(DialogResult.Cancel).Then(DialogResult.No);
                 app.Click("LayoutEditorMenuItem");
                 var saved = File.ReadAllText(App.Layouts + "first.xml");
                 Assert.Contains("separator", saved);
@@ -152,6 +155,18 @@ namespace CRAP.Tests
                 Assert.Equal(2, app.Panel.Controls.Count);
                 Assert.Contains("Notice: The layout file has unsaved changes.", app.Shown.Last());
                 Assert.DoesNotContain("separator", File.ReadAllText(App.Dir + "backups/first_backup.xml"));
+
+                // A layout that cannot be read opens empty, and what is added shows in the grid.
+                File.WriteAllText(App.Layouts + "first.xml", "not a layout");
+                app.Then(DialogResult.OK).Then(f =>
+                {
+                    var editor = (LayoutEditor)f;
+                    editor.MenuAddSeparator.PerformClick();
+                    Assert.Equal(1, editor.ButtonListing.Rows.Count);
+                    editor.Close();
+                }).Then(DialogResult.No);
+                app.Click("LayoutEditorMenuItem");
+                Assert.Contains("Error while loading", string.Join("|", app.Shown));
             }, before: _ => App.Layout("first", App.Button("One", extra: "IgnoreVariable=\"True\"")));
         }
 
