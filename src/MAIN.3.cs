@@ -276,8 +276,8 @@ namespace CRAP
 							else
 							{
 								// A path that is not an image and has no index, or whose source
-								// ExternalIconHelper does not list, gets the caption only, and no
-								// image if there is no caption.
+								// ExternalIconHelper does not list, gets the caption only, and the
+								// default image if there is no caption.
 								if (ImageDetail.Length == 2)
 								{
 									if (ExternalIconHelper.ExternalIconSource.Any(s => TargetIconFile.ToLower().Contains(s)))
@@ -288,7 +288,10 @@ namespace CRAP
 											Image Icon = null;
 											try
 											{
-												Icon = ExternalIconHelper.GetIcon(this.Handle, TargetIconFile, ImageIndex).ToBitmap();
+												using (var ExtractedIcon = ExternalIconHelper.GetIcon(this.Handle, TargetIconFile, ImageIndex))
+												{
+													Icon = ExtractedIcon.ToBitmap();
+												}
 											}
 											catch
 											{
@@ -342,6 +345,24 @@ namespace CRAP
 												{
 													CustomButton.Image = Resources.layout_link;
 												}
+											}
+										}
+									}
+									else
+									{
+										if (CRAPButton.Caption.Length > 0)
+										{
+											CustomButton.Text = CRAPButton.Caption;
+										}
+										else
+										{
+											if (ControlType == "button")
+											{
+												CustomButton.Image = Resources.button_default;
+											}
+											else
+											{
+												CustomButton.Image = Resources.layout_link;
 											}
 										}
 									}

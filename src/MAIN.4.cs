@@ -457,10 +457,9 @@ namespace CRAP
                 // Command Window; Has Variable Placeholder
                 else if (_appLocation.Contains("<var>") || _cmdArgs.Contains("<var>")) {
                     LblSendCmd = _appLocation + _cmdArgs;
-                    // Unlike the launch, this uses the raw bar text: it is neither trimmed nor
-                    // blanked for a hidden bar. The Contains test is case-sensitive, so "<VAR>"
-                    // falls through to the no-placeholder branch.
-                    LblSendCmd = LblSendCmd.Replace("<var>", cboVariable.Text, StringComparison.OrdinalIgnoreCase);
+                    // The Contains test is case-sensitive, so "<VAR>" falls through to the
+                    // no-placeholder branch.
+                    LblSendCmd = LblSendCmd.Replace("<var>", _varInfo, StringComparison.OrdinalIgnoreCase);
                 }
                 // Command Window; No Variable Placeholder
                 else {
@@ -605,7 +604,7 @@ namespace CRAP
                     // Has Variable Placeholder
                     else if (_appLocation.Contains("<var>") || _cmdArgs.Contains("<var>")) {
                         LblSendCmd = _appLocation + _cmdArgs;
-                        LblSendCmd = LblSendCmd.Replace("<var>", cboVariable.Text, StringComparison.OrdinalIgnoreCase);
+                        LblSendCmd = LblSendCmd.Replace("<var>", _varInfo, StringComparison.OrdinalIgnoreCase);
                     }
                     // No Variable Placeholder
                     else {

@@ -108,8 +108,11 @@ namespace CRAP
                     string ClickedButtonName = ClickedButton.Name;
 
                     // TRACK CONTEXT MENU CLOSING REASON...
-                    cmMain.Closing += new ToolStripDropDownClosingEventHandler((sndr, evnt) =>
+                    // The handler removes itself, so each opening adds one that runs once.
+                    ToolStripDropDownClosingEventHandler ResetClickedButton = null;
+                    ResetClickedButton = new ToolStripDropDownClosingEventHandler((sndr, evnt) =>
                     {
+                        cmMain.Closing -= ResetClickedButton;
                         try
                         {
                             if (flpMain.Controls[ClickedButtonName] is ButtonCustomFocusCues OriginalClickedButton)
@@ -119,6 +122,7 @@ namespace CRAP
                         }
                         catch { }
                     });
+                    cmMain.Closing += ResetClickedButton;
 
                     // HIDE TOOLTIP...
                     ttMain.Hide(ClickedButton);
@@ -207,8 +211,10 @@ namespace CRAP
                     string ClickedSeparatorName = ClickedPanel.Name;
 
                     // TRACK CONTEXT MENU CLOSING REASON...
-                    cmMain.Closing += new ToolStripDropDownClosingEventHandler((sndr, evnt) =>
+                    ToolStripDropDownClosingEventHandler ResetClickedSeparator = null;
+                    ResetClickedSeparator = new ToolStripDropDownClosingEventHandler((sndr, evnt) =>
                     {
+                        cmMain.Closing -= ResetClickedSeparator;
                         try
                         {
                             if (flpMain.Controls[ClickedSeparatorName] is Panel OriginalClickedSeparator)
@@ -221,6 +227,7 @@ namespace CRAP
                         }
                         catch { }
                     });
+                    cmMain.Closing += ResetClickedSeparator;
 
                     // The clicked separator is highlighted in a colour that contrasts with the
                     // content background while the menu is open.
@@ -501,20 +508,21 @@ namespace CRAP
                 // DESERIALIZE THE XML LAYOUT FILE...
                 var xmls = new XmlSerializer(typeof(CustomToolButtons));
 
-                // The whole target layout file is deserialized before it is changed, so every
-                // existing button in it is kept when it is saved back.
-                using (TextReader reader = new StreamReader(FileName))
-                {
-                    ReplacementCustomLayout = (CustomToolButtons)xmls.Deserialize(reader);
-                    reader.Close();
-                }
-
-                // The entry is appended to the end of the target layout, not placed at any
-                // particular position, and the target is then saved through the editor.
-                ReplacementCustomLayout.Buttons.Add(CTBMoveTarget);
-
                 try
                 {
+                    // The whole target layout file is deserialized before it is changed, so every
+                    // existing button in it is kept when it is saved back. A file that cannot be
+                    // read is reported below and nothing is moved.
+                    using (TextReader reader = new StreamReader(FileName))
+                    {
+                        ReplacementCustomLayout = (CustomToolButtons)xmls.Deserialize(reader);
+                        reader.Close();
+                    }
+
+                    // The entry is appended to the end of the target layout, not placed at any
+                    // particular position, and the target is then saved through the editor.
+                    ReplacementCustomLayout.Buttons.Add(CTBMoveTarget);
+
                     switch (FileOperation)
                     {
                         case DragType.MoveToAnotherLayout:

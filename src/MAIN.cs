@@ -299,6 +299,9 @@ namespace CRAP
                             RightClickLayoutMenu.Closed += (sndr, evnt) => RightClickLayoutMenu.Items.Clear();
                         }
 
+                        // The menu is disposed once it has closed and any clicked item has run.
+                        RightClickLayoutMenu.Closed += (sndr, evnt) => BeginInvoke(new Action(RightClickLayoutMenu.Dispose));
+
                         // Cursor.Position is in screen coordinates, and Show(this, ...) expects
                         // coordinates relative to the form. PointToClient converts between the two
                         // so the menu opens under the mouse.
@@ -712,11 +715,11 @@ namespace CRAP
             // system-drawn, because the custom Draw handler only paints a rectangle.
             ttMain.OwnerDraw = true;
 
-            if (sender.GetType() != typeof(ToolTip))
+            if (e.AssociatedControl != null)
             {
                 // The size is measured with the form's font, which is the same font TtMain_Draw
                 // uses, so the text fits the custom-drawn box.
-                e.ToolTipSize = TextRenderer.MeasureText(ttMain.GetToolTip((Control)sender), Font);
+                e.ToolTipSize = TextRenderer.MeasureText(ttMain.GetToolTip(e.AssociatedControl), Font);
             }
         }
 

@@ -307,8 +307,7 @@ namespace CRAP {
                                     Layout.LayoutModified = false;
                                 }
                                 if (Layout.LayoutModified) {
-                                    Layout.PrepareThenSaveLayoutData(SettingsData.ClosedState.LayoutFile);
-                                    hasReplaced = true;
+                                    hasReplaced = Layout.PrepareThenSaveLayoutData(SettingsData.ClosedState.LayoutFile);
                                 }
                                 Layout.Close();
                                 // The main panel is reloaded from the editor's list, which

@@ -198,13 +198,12 @@ namespace CRAP
 							if (MB == DialogResult.Yes)
 							{
 								Functions.SettingsData.History.Limit = 0;
-								// The menu caption and the combo box items are only reset when
-								// history.dat exists. With no file, the limit becomes 0 but the
-								// caption and items stay as they were.
+								// The menu caption and the combo box items are reset, and
+								// history.dat is deleted when it exists.
+								VariableHistory.Text = "&Variable History (disabled)";
+								cboVariable.Items.Clear();
 								if (File.Exists(Functions.ApplicationPath + "history.dat"))
 								{
-									VariableHistory.Text = "&Variable History (disabled)";
-									cboVariable.Items.Clear();
 									File.Delete(Functions.ApplicationPath + "history.dat");
 								}
 							}
@@ -217,7 +216,11 @@ namespace CRAP
 					}
 				}
 			}
-			catch { }
+			catch (Exception ex)
+			{
+				MessageBox.Show($"History Error:{Environment.NewLine}{Environment.NewLine}{ex.Message}", "Error!",
+										MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			}
 		}
 
 		/// <summary>

@@ -14,14 +14,15 @@ namespace CRAP.Tests
         {
             App.Run(app =>
             {
-                Assert.Equal(new[] { "Ping", "" }, app.Buttons.Select(b => b.Text.Trim()).ToArray());
+                // An index into a file that holds no icons leaves the caption.
+                Assert.Equal(new[] { "Ping", "", "Notes" }, app.Buttons.Select(b => b.Text.Trim()).ToArray());
                 // A button with no image and no caption shows the default image.
                 Assert.NotNull(app.Buttons[1].Image);
                 Assert.Equal(new System.Drawing.Point(100, 80), app.Main.Location);
             }, before: _ =>
             {
                 File.WriteAllText(App.Dir + "settings.xml", $"<CRAP_Settings><FileFormatVersion>2</FileFormatVersion><ClosedState><Left>100</Left><Top>80</Top><Width>600</Width><Height>400</Height><LayoutFile>{App.Layouts}tools.xml</LayoutFile></ClosedState></CRAP_Settings>");
-                App.Layout("tools", App.Button("Ping", "ping "), App.Button(""));
+                App.Layout("tools", App.Button("Ping", "ping "), App.Button(""), App.Button("Notes", extra: "ImageFile=\"notes.txt;1\""));
             });
             Assert.Contains("tools.xml</LayoutFile>", File.ReadAllText(App.Dir + "settings.xml"));
         }
