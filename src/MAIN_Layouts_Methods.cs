@@ -372,42 +372,34 @@ namespace CRAP {
                         if (iCount < 36) {
                             switch (iCount) {
                                 case 0:
-                                    // The flags OR into a digit key code: ShiftKey (16) plus Space
-                                    // (32) gives 48, which is Keys.D0, so this item is Alt+0.
-                                    tsMenu.ShortcutKeys = Keys.ShiftKey | Keys.Space | Keys.Alt;
+                                    tsMenu.ShortcutKeys = Keys.D0 | Keys.Alt;
                                     break;
                                 case 1:
-                                    // Adding LButton (1) to 48 gives 49, which is Keys.D1, so this
-                                    // item is Alt+1. The following cases add RButton (2), MButton
-                                    // (4) and Back (8) in the same way to reach Alt+2 through
-                                    // Alt+9.
-                                    tsMenu.ShortcutKeys = Keys.LButton | Keys.ShiftKey | Keys.Space | Keys.Alt;
+                                    tsMenu.ShortcutKeys = Keys.D1 | Keys.Alt;
                                     break;
                                 case 2:
-                                    tsMenu.ShortcutKeys = Keys.RButton | Keys.ShiftKey | Keys.Space | Keys.Alt;
+                                    tsMenu.ShortcutKeys = Keys.D2 | Keys.Alt;
                                     break;
                                 case 3:
-                                    tsMenu.ShortcutKeys = Keys.LButton | Keys.RButton | Keys.ShiftKey | Keys.Space | Keys.Alt;
+                                    tsMenu.ShortcutKeys = Keys.D3 | Keys.Alt;
                                     break;
                                 case 4:
-                                    tsMenu.ShortcutKeys = Keys.MButton | Keys.ShiftKey | Keys.Space | Keys.Alt;
+                                    tsMenu.ShortcutKeys = Keys.D4 | Keys.Alt;
                                     break;
                                 case 5:
-                                    tsMenu.ShortcutKeys = Keys.LButton | Keys.MButton | Keys.ShiftKey | Keys.Space | Keys.Alt;
+                                    tsMenu.ShortcutKeys = Keys.D5 | Keys.Alt;
                                     break;
                                 case 6:
-                                    tsMenu.ShortcutKeys = Keys.RButton | Keys.MButton | Keys.ShiftKey | Keys.Space | Keys.Alt;
+                                    tsMenu.ShortcutKeys = Keys.D6 | Keys.Alt;
                                     break;
                                 case 7:
-                                    tsMenu.ShortcutKeys = Keys.LButton | Keys.RButton | Keys.MButton | Keys.ShiftKey | Keys.Space | Keys.Alt;
+                                    tsMenu.ShortcutKeys = Keys.D7 | Keys.Alt;
                                     break;
                                 case 8:
-                                    // Back (8) plus 48 gives 56, which is Keys.D8. The next case
-                                    // adds LButton to reach 57, which is Keys.D9.
-                                    tsMenu.ShortcutKeys = Keys.Back | Keys.ShiftKey | Keys.Space | Keys.Alt;
+                                    tsMenu.ShortcutKeys = Keys.D8 | Keys.Alt;
                                     break;
                                 case 9:
-                                    tsMenu.ShortcutKeys = Keys.LButton | Keys.Back | Keys.ShiftKey | Keys.Space | Keys.Alt;
+                                    tsMenu.ShortcutKeys = Keys.D9 | Keys.Alt;
                                     break;
                                 case 10:
                                     tsMenu.ShortcutKeys = Keys.A | Keys.Alt;
