@@ -115,22 +115,22 @@ namespace CRAP
                     // gets a message naming the file, and no dialog opens.
                     if (System.IO.File.Exists(IconFile.Tag.ToString()))
                     {
-                        using (ExternalIconDialog x = new ExternalIconDialog())
+                        using (ExternalIconDialog ExternalIcon = new ExternalIconDialog())
                         {
-                            x.TextIconFilePath.Text = IconFile.Tag.ToString();
+                            ExternalIcon.TextIconFilePath.Text = IconFile.Tag.ToString();
                             // Quick list files always open at icon index 0, whatever the text box
                             // currently holds.
-                            x.DefaultIndex = "0";
-                            string y = ToolStripManager.Renderer.ToString().ToLower();
-                            Functions.SetFormStyle(x, y, BackColor);
-                            _ = x.ShowDialog();
-                            if (x.DialogResult == DialogResult.OK)
+                            ExternalIcon.DefaultIndex = "0";
+                            string CurrentTheme = ToolStripManager.Renderer.ToString().ToLower();
+                            Functions.SetFormStyle(ExternalIcon, CurrentTheme, BackColor);
+                            _ = ExternalIcon.ShowDialog();
+                            if (ExternalIcon.DialogResult == DialogResult.OK)
                             {
                                 // Icon selections are stored as "path;index". The path is
                                 // converted back to its macro form where one applies, so the value
                                 // matches the two-part format checked in
                                 // ButtonImageFileBrowse_Click.
-                                this.ButtonImageFile.Text = Functions.GetVariableFromFilePath(x.TextIconFilePath.Text) + ";" + x.SelectedIndex;
+                                this.ButtonImageFile.Text = Functions.GetVariableFromFilePath(ExternalIcon.TextIconFilePath.Text) + ";" + ExternalIcon.SelectedIndex;
                                 Functions.UpdateImageFilePath(this.ImageFileTyping, this.ButtonImageFile, this.ButtonImageFilePreview, this.Handle);
                                 this.ButtonLinkToLayout.Focus();
                             }
@@ -194,18 +194,18 @@ namespace CRAP
                     // no message.
                     if (System.IO.File.Exists(TargetIconFile))
                     {
-                        using (ExternalIconDialog x = new ExternalIconDialog())
+                        using (ExternalIconDialog ExternalIcon = new ExternalIconDialog())
                         {
-                            x.TextIconFilePath.Text = TargetIconFile;
+                            ExternalIcon.TextIconFilePath.Text = TargetIconFile;
                             // The index already in the text is passed on, so the picker opens on
                             // the icon currently chosen.
-                            x.DefaultIndex = ControlText[1];
-                            string y = ToolStripManager.Renderer.ToString().ToLower();
-                            Functions.SetFormStyle(x, y, BackColor);
-                            _ = x.ShowDialog();
-                            if (x.DialogResult == DialogResult.OK)
+                            ExternalIcon.DefaultIndex = ControlText[1];
+                            string CurrentTheme = ToolStripManager.Renderer.ToString().ToLower();
+                            Functions.SetFormStyle(ExternalIcon, CurrentTheme, BackColor);
+                            _ = ExternalIcon.ShowDialog();
+                            if (ExternalIcon.DialogResult == DialogResult.OK)
                             {
-                                this.ButtonImageFile.Text = Functions.GetVariableFromFilePath(x.TextIconFilePath.Text) + ";" + x.SelectedIndex;
+                                this.ButtonImageFile.Text = Functions.GetVariableFromFilePath(ExternalIcon.TextIconFilePath.Text) + ";" + ExternalIcon.SelectedIndex;
                                 Functions.UpdateImageFilePath(this.ImageFileTyping, this.ButtonImageFile, this.ButtonImageFilePreview, this.Handle);
                                 this.ButtonLinkToLayout.Focus();
                             }
@@ -229,26 +229,26 @@ namespace CRAP
         {
             // Only existing .xml layouts from the layouts folder are offered. The chosen path is
             // written to the link field, not opened.
-            using (OpenFileDialog saveLayoutFileDialogX = new OpenFileDialog())
+            using (OpenFileDialog openLayoutFileDialog = new OpenFileDialog())
             {
-                saveLayoutFileDialogX.Filter = "CRAP Files (*.xml)|*.xml";
-                saveLayoutFileDialogX.Title = "Browsing for a Layout";
-                saveLayoutFileDialogX.InitialDirectory = Functions.LayoutsPath;
-                if (saveLayoutFileDialogX.ShowDialog() == DialogResult.OK)
+                openLayoutFileDialog.Filter = "CRAP Files (*.xml)|*.xml";
+                openLayoutFileDialog.Title = "Browsing for a Layout";
+                openLayoutFileDialog.InitialDirectory = Functions.LayoutsPath;
+                if (openLayoutFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    if (System.IO.File.Exists(saveLayoutFileDialogX.FileName))
+                    if (System.IO.File.Exists(openLayoutFileDialog.FileName))
                     {
                         this.ButtonLinkToLayout.Focus();
                         // Layouts under the application folder are saved with the <appdir> macro,
                         // so the link still works if the application folder moves. The replacement
                         // ignores case.
-                        if (saveLayoutFileDialogX.FileName.Contains(Functions.ApplicationPath))
+                        if (openLayoutFileDialog.FileName.Contains(Functions.ApplicationPath))
                         {
-                            this.ButtonLinkToLayout.Text = Functions.ReplaceString(saveLayoutFileDialogX.FileName, Functions.ApplicationPath, "<appdir>", StringComparison.OrdinalIgnoreCase);
+                            this.ButtonLinkToLayout.Text = Functions.ReplaceString(openLayoutFileDialog.FileName, Functions.ApplicationPath, "<appdir>", StringComparison.OrdinalIgnoreCase);
                         }
                         else
                         {
-                            this.ButtonLinkToLayout.Text = saveLayoutFileDialogX.FileName;
+                            this.ButtonLinkToLayout.Text = openLayoutFileDialog.FileName;
                         }
 
                         this.ButtonLinkToLayout.Focus();
@@ -390,7 +390,7 @@ namespace CRAP
         private void ChooseFromEXEDLLCPL_Click(object sender, EventArgs e)
         {
             string[] ControlText = this.ButtonImageFile.Text.Split(new[] { ";" }, StringSplitOptions.None);
-            using (ExternalIconDialog x = new ExternalIconDialog())
+            using (ExternalIconDialog ExternalIcon = new ExternalIconDialog())
             {
                 if (ControlText.Length == 2)
                 {
@@ -400,33 +400,33 @@ namespace CRAP
                     {
                         if (System.IO.File.Exists(TargetIconFile))
                         {
-                            x.TextIconFilePath.Text = TargetIconFile;
-                            x.DefaultIndex = ControlText[1];
+                            ExternalIcon.TextIconFilePath.Text = TargetIconFile;
+                            ExternalIcon.DefaultIndex = ControlText[1];
                         }
                         else
                         {
-                            x.TextIconFilePath.Text = Functions.GetFilePathFromVariable(@"<sysroot>system32\shell32.dll", false);
-                            x.DefaultIndex = "0";
+                            ExternalIcon.TextIconFilePath.Text = Functions.GetFilePathFromVariable(@"<sysroot>system32\shell32.dll", false);
+                            ExternalIcon.DefaultIndex = "0";
                         }
                     }
                     else
                     {
-                        x.TextIconFilePath.Text = Functions.GetFilePathFromVariable(@"<sysroot>system32\shell32.dll", false);
-                        x.DefaultIndex = "0";
+                        ExternalIcon.TextIconFilePath.Text = Functions.GetFilePathFromVariable(@"<sysroot>system32\shell32.dll", false);
+                        ExternalIcon.DefaultIndex = "0";
                     }
                 }
                 else
                 {
-                    x.TextIconFilePath.Text = Functions.GetFilePathFromVariable(@"<sysroot>system32\shell32.dll", false);
-                    x.DefaultIndex = "0";
+                    ExternalIcon.TextIconFilePath.Text = Functions.GetFilePathFromVariable(@"<sysroot>system32\shell32.dll", false);
+                    ExternalIcon.DefaultIndex = "0";
                 }
 
                 string selectedthemename = ToolStripManager.Renderer.ToString().ToLower();
-                Functions.SetFormStyle(x, selectedthemename, BackColor);
-                _ = x.ShowDialog();
-                if (x.DialogResult == DialogResult.OK)
+                Functions.SetFormStyle(ExternalIcon, selectedthemename, BackColor);
+                _ = ExternalIcon.ShowDialog();
+                if (ExternalIcon.DialogResult == DialogResult.OK)
                 {
-                    this.ButtonImageFile.Text = Functions.GetVariableFromFilePath(x.TextIconFilePath.Text) + ";" + x.SelectedIndex;
+                    this.ButtonImageFile.Text = Functions.GetVariableFromFilePath(ExternalIcon.TextIconFilePath.Text) + ";" + ExternalIcon.SelectedIndex;
                     Functions.UpdateImageFilePath(this.ImageFileTyping, this.ButtonImageFile, this.ButtonImageFilePreview, this.Handle);
                     this.ButtonLinkToLayout.Focus();
                 }

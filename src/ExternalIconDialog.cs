@@ -37,7 +37,7 @@ namespace CRAP {
             try { Functions.SetDoubleBuffered(ListIconBrowser); } catch { }
         }
 
-        private void GetIconDLL_Load(object sender, EventArgs e) {
+        private void ExternalIconDialog_Load(object sender, EventArgs e) {
             // immediately show icons from default
             if (TextIconFilePath.Text.Length > 0) { LoadIconsIntoList(TextIconFilePath.Text); }
             // if input of index is valid
@@ -280,7 +280,7 @@ namespace CRAP {
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Choose Icon";
-            this.Load += new System.EventHandler(this.GetIconDLL_Load);
+            this.Load += new System.EventHandler(this.ExternalIconDialog_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

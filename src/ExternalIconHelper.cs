@@ -181,8 +181,8 @@ namespace CRAP {
                         // A cell is lit when row and column are both even or both odd, so cell
                         // (0,0) is lit and (1,0) keeps the base colour.
                         if ((Height % 2 == 0 && Width % 2 == 0) || (Height % 2 != 0 && Width % 2 != 0)) {
-                            using (SolidBrush Lighten2 = new SolidBrush(LightColor)) {
-                                CheckerboardDrawer.FillRectangle(Lighten2, new Rectangle(Width * BoardSize, Height * BoardSize, BoardSize, BoardSize));
+                            using (SolidBrush Lighten = new SolidBrush(LightColor)) {
+                                CheckerboardDrawer.FillRectangle(Lighten, new Rectangle(Width * BoardSize, Height * BoardSize, BoardSize, BoardSize));
                             }
                         }
                     }

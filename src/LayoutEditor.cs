@@ -992,30 +992,30 @@ namespace CRAP
             else if (ButtonListing.SelectedRows.Count == 1 && CustomLayout[SelectedIndex].ControlType.ToLower() == "layoutlink")
             {
                 // Open the Layout Link Add/Edit window.
-                using (CustomToolLayoutLinkAddEdit CustomButtonAddEditWindow = new CustomToolLayoutLinkAddEdit())
+                using (CustomToolLayoutLinkAddEdit CustomLayoutLinkAddEditWindow = new CustomToolLayoutLinkAddEdit())
                 {
-                    CustomButtonAddEditWindow.Text = $"{(Functions.SettingsData.ClosedState.UseAppAcronymAsTitle ? "CRAP" : "Customizable Remote Administration Panel")} - Copying Layout Link";
-                    CustomButtonAddEditWindow.ButtonAddEdit.Text = "&Add";
-                    CustomButtonAddEditWindow.ButtonAddEditCancel.Text = "&Cancel";
-                    CustomButtonAddEditWindow.ButtonImageFile.Focus();
-                    CustomButtonAddEditWindow.ButtonImageFile.Text = CustomLayout[SelectedIndex].ImageFile;
-                    CustomButtonAddEditWindow.ButtonCaption.Text = CustomLayout[SelectedIndex].Caption;
-                    CustomButtonAddEditWindow.ButtonToolTip.Text = CustomLayout[SelectedIndex].ToolTip;
-                    CustomButtonAddEditWindow.ButtonVisible.Checked = CustomLayout[SelectedIndex].Visible.IsTrueFalse();
-                    CustomButtonAddEditWindow.ButtonLinkToLayout.Text = CustomLayout[SelectedIndex].LinkTo;
+                    CustomLayoutLinkAddEditWindow.Text = $"{(Functions.SettingsData.ClosedState.UseAppAcronymAsTitle ? "CRAP" : "Customizable Remote Administration Panel")} - Copying Layout Link";
+                    CustomLayoutLinkAddEditWindow.ButtonAddEdit.Text = "&Add";
+                    CustomLayoutLinkAddEditWindow.ButtonAddEditCancel.Text = "&Cancel";
+                    CustomLayoutLinkAddEditWindow.ButtonImageFile.Focus();
+                    CustomLayoutLinkAddEditWindow.ButtonImageFile.Text = CustomLayout[SelectedIndex].ImageFile;
+                    CustomLayoutLinkAddEditWindow.ButtonCaption.Text = CustomLayout[SelectedIndex].Caption;
+                    CustomLayoutLinkAddEditWindow.ButtonToolTip.Text = CustomLayout[SelectedIndex].ToolTip;
+                    CustomLayoutLinkAddEditWindow.ButtonVisible.Checked = CustomLayout[SelectedIndex].Visible.IsTrueFalse();
+                    CustomLayoutLinkAddEditWindow.ButtonLinkToLayout.Text = CustomLayout[SelectedIndex].LinkTo;
 
                     string ColorSchemeContext = ToolStripManager.Renderer.ToString().ToLower();
-                    Functions.SetFormStyle(CustomButtonAddEditWindow, ColorSchemeContext, this.BackColor);
+                    Functions.SetFormStyle(CustomLayoutLinkAddEditWindow, ColorSchemeContext, this.BackColor);
 
-                    _ = CustomButtonAddEditWindow.ShowDialog();
+                    _ = CustomLayoutLinkAddEditWindow.ShowDialog();
 
-                    if (CustomButtonAddEditWindow.DialogResult == DialogResult.OK)
+                    if (CustomLayoutLinkAddEditWindow.DialogResult == DialogResult.OK)
                     {
                         AddButtonEntry("layoutlink",
-                                       CustomButtonAddEditWindow.ButtonVisible.Checked,
-                                       CustomButtonAddEditWindow.ButtonCaption.Text,
-                                       CustomButtonAddEditWindow.ButtonToolTip.Text,
-                                       CustomButtonAddEditWindow.ButtonLinkToLayout.Text,
+                                       CustomLayoutLinkAddEditWindow.ButtonVisible.Checked,
+                                       CustomLayoutLinkAddEditWindow.ButtonCaption.Text,
+                                       CustomLayoutLinkAddEditWindow.ButtonToolTip.Text,
+                                       CustomLayoutLinkAddEditWindow.ButtonLinkToLayout.Text,
                                        string.Empty,
                                        false,
                                        false,
@@ -1023,7 +1023,7 @@ namespace CRAP
                                        false,
                                        false,
                                        string.Empty,
-                                       CustomButtonAddEditWindow.ButtonImageFile.Text, false);
+                                       CustomLayoutLinkAddEditWindow.ButtonImageFile.Text, false);
                         // Set the modified state label to modified.
                         if (LayoutModified == false)
                         {
@@ -1113,31 +1113,31 @@ namespace CRAP
             else if (ButtonListing.SelectedRows.Count == 1 && CustomLayout[SelectedIndex].ControlType.ToLower() == "layoutlink")
             {
                 // Open the Layout Link Add/Edit window.
-                using (CustomToolLayoutLinkAddEdit CustomButtonAddEditWindow = new CustomToolLayoutLinkAddEdit())
+                using (CustomToolLayoutLinkAddEdit CustomLayoutLinkAddEditWindow = new CustomToolLayoutLinkAddEdit())
                 {
                     // Change the Text of the Add/Edit button to words that actually make sense.
-                    CustomButtonAddEditWindow.Text = $"{(Functions.SettingsData.ClosedState.UseAppAcronymAsTitle ? "CRAP" : "Customizable Remote Administration Panel")} - Editing Layout Link";
-                    CustomButtonAddEditWindow.ButtonAddEdit.Text = "&Save Changes";
-                    CustomButtonAddEditWindow.ButtonAddEditCancel.Text = "&Cancel";
-                    CustomButtonAddEditWindow.ButtonImageFile.Focus();
-                    CustomButtonAddEditWindow.ButtonImageFile.Text = CustomLayout[SelectedIndex].ImageFile;
-                    CustomButtonAddEditWindow.ButtonCaption.Text = CustomLayout[SelectedIndex].Caption;
-                    CustomButtonAddEditWindow.ButtonToolTip.Text = CustomLayout[SelectedIndex].ToolTip;
-                    CustomButtonAddEditWindow.ButtonVisible.Checked = CustomLayout[SelectedIndex].Visible.IsTrueFalse();
-                    CustomButtonAddEditWindow.ButtonLinkToLayout.Text = CustomLayout[SelectedIndex].LinkTo;
+                    CustomLayoutLinkAddEditWindow.Text = $"{(Functions.SettingsData.ClosedState.UseAppAcronymAsTitle ? "CRAP" : "Customizable Remote Administration Panel")} - Editing Layout Link";
+                    CustomLayoutLinkAddEditWindow.ButtonAddEdit.Text = "&Save Changes";
+                    CustomLayoutLinkAddEditWindow.ButtonAddEditCancel.Text = "&Cancel";
+                    CustomLayoutLinkAddEditWindow.ButtonImageFile.Focus();
+                    CustomLayoutLinkAddEditWindow.ButtonImageFile.Text = CustomLayout[SelectedIndex].ImageFile;
+                    CustomLayoutLinkAddEditWindow.ButtonCaption.Text = CustomLayout[SelectedIndex].Caption;
+                    CustomLayoutLinkAddEditWindow.ButtonToolTip.Text = CustomLayout[SelectedIndex].ToolTip;
+                    CustomLayoutLinkAddEditWindow.ButtonVisible.Checked = CustomLayout[SelectedIndex].Visible.IsTrueFalse();
+                    CustomLayoutLinkAddEditWindow.ButtonLinkToLayout.Text = CustomLayout[SelectedIndex].LinkTo;
 
                     string ColorSchemeContext = ToolStripManager.Renderer.ToString().ToLower();
-                    Functions.SetFormStyle(CustomButtonAddEditWindow, ColorSchemeContext, this.BackColor);
+                    Functions.SetFormStyle(CustomLayoutLinkAddEditWindow, ColorSchemeContext, this.BackColor);
 
-                    _ = CustomButtonAddEditWindow.ShowDialog();
+                    _ = CustomLayoutLinkAddEditWindow.ShowDialog();
 
-                    if (CustomButtonAddEditWindow.DialogResult == DialogResult.OK)
+                    if (CustomLayoutLinkAddEditWindow.DialogResult == DialogResult.OK)
                     {
                         AddButtonEntry("layoutlink",
-                                       CustomButtonAddEditWindow.ButtonVisible.Checked,
-                                       CustomButtonAddEditWindow.ButtonCaption.Text,
-                                       CustomButtonAddEditWindow.ButtonToolTip.Text,
-                                       CustomButtonAddEditWindow.ButtonLinkToLayout.Text,
+                                       CustomLayoutLinkAddEditWindow.ButtonVisible.Checked,
+                                       CustomLayoutLinkAddEditWindow.ButtonCaption.Text,
+                                       CustomLayoutLinkAddEditWindow.ButtonToolTip.Text,
+                                       CustomLayoutLinkAddEditWindow.ButtonLinkToLayout.Text,
                                        string.Empty,
                                        false,
                                        false,
@@ -1145,7 +1145,7 @@ namespace CRAP
                                        false,
                                        false,
                                        string.Empty,
-                                       CustomButtonAddEditWindow.ButtonImageFile.Text, true);
+                                       CustomLayoutLinkAddEditWindow.ButtonImageFile.Text, true);
 
                         // Set the modified state label to modified.
                         if (LayoutModified == false)
@@ -1414,7 +1414,7 @@ namespace CRAP
             {
                 int SelectedIndex = ButtonListing.SelectedRows[0].Index;
                 ButtonListing.Rows[SelectedIndex].Cells[0].Selected = true;
-                var ButtonIndex = CustomLayout[SelectedIndex];
+                var SelectedButton = CustomLayout[SelectedIndex];
                 // Offset counts how many positions the entry will move. It starts at 1 when the
                 // window is hidden, which makes the entry jump one position further than when the
                 // window is visible.
@@ -1458,7 +1458,7 @@ namespace CRAP
                             // RemoveAt comes before Insert, so the target index is computed
                             // against the shortened list. In the example above D is inserted at 3
                             // - 2 = 1, giving [A, D, B, C].
-                            CustomLayout.Insert(SelectedIndex - Offset, ButtonIndex);
+                            CustomLayout.Insert(SelectedIndex - Offset, SelectedButton);
                             // The new position is selected again so that repeated moves keep
                             // acting on the same entry.
                             ButtonListing.CurrentCell = ButtonListing.Rows[SelectedIndex - Offset].Cells[0];
@@ -1499,7 +1499,7 @@ namespace CRAP
                         if (ButtonListing.SelectedRows[0].Index < CustomLayout.Count - 1)
                         {
                             CustomLayout.RemoveAt(SelectedIndex);
-                            CustomLayout.Insert(SelectedIndex + Offset, ButtonIndex);
+                            CustomLayout.Insert(SelectedIndex + Offset, SelectedButton);
                             ButtonListing.CurrentCell = ButtonListing.Rows[SelectedIndex + Offset].Cells[0];
                         }
                         break;
@@ -1564,16 +1564,16 @@ namespace CRAP
                 // dialog. Otherwise each file opens its own pre-filled dialog in turn.
                 if (ModifierKeys == Keys.Control)
                 {
-                    foreach (string files in FilePaths)
+                    foreach (string file in FilePaths)
                     {
-                        if (File.Exists(files))
+                        if (File.Exists(file))
                         {
-                            if (files.ToLower().EndsWith(".lnk") || files.ToLower().EndsWith(".exe"))
+                            if (file.ToLower().EndsWith(".lnk") || file.ToLower().EndsWith(".exe"))
                             {
-                                AddButtonFromLinkFile(files, true);
+                                AddButtonFromLinkFile(file, true);
                             }
                         }
-                        else if (Directory.Exists(files))
+                        else if (Directory.Exists(file))
                         {
                             // Dropped folders whose names end in .exe or .lnk pass the filter but
                             // are skipped here.
@@ -1584,26 +1584,26 @@ namespace CRAP
                 else
                 {
                     // Perform the extraction for each file.
-                    foreach (string files in FilePaths)
+                    foreach (string file in FilePaths)
                     {
-                        if (File.Exists(files))
+                        if (File.Exists(file))
                         {
-                            if (files.ToLower().EndsWith(".lnk") || files.ToLower().EndsWith(".exe"))
+                            if (file.ToLower().EndsWith(".lnk") || file.ToLower().EndsWith(".exe"))
                             {
-                                AddButtonFromLinkFile(files);
+                                AddButtonFromLinkFile(file);
                             }
                             else
                             {
-                                _ = MessageBox.Show($"Skipping '{files}'{Environment.NewLine}{Environment.NewLine}Reason: It is not a lnk or exe file.", "Info: Only .lnk and .exe files.", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                _ = MessageBox.Show($"Skipping '{file}'{Environment.NewLine}{Environment.NewLine}Reason: It is not a lnk or exe file.", "Info: Only .lnk and .exe file.", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             }
                         }
-                        else if (Directory.Exists(files))
+                        else if (Directory.Exists(file))
                         {
                             continue;
                         }
                         else
                         {
-                            _ = MessageBox.Show($"The file '{files}' does not exist.", "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            _ = MessageBox.Show($"The file '{file}' does not exist.", "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
                 }

@@ -46,15 +46,15 @@ namespace CRAP
                 Point LocationPointFLP = this.flpMain.PointToClient(Control.MousePosition);
                 // Only a button under the mouse is picked. If the menu was opened another way,
                 // such as from the keyboard, the focused button is used instead.
-                foreach (ButtonCustomFocusCues launchbuttonoclick in flpMain.Controls.OfType<ButtonCustomFocusCues>())
+                foreach (ButtonCustomFocusCues launchbuttonclicked in flpMain.Controls.OfType<ButtonCustomFocusCues>())
                 {
-                    if (launchbuttonoclick.Bounds.Contains(LocationPointFLP))
+                    if (launchbuttonclicked.Bounds.Contains(LocationPointFLP))
                     {
-                        if (launchbuttonoclick.CanFocus)
+                        if (launchbuttonclicked.CanFocus)
                         {
-                            launchbuttonoclick.Focus();
+                            launchbuttonclicked.Focus();
                         }
-                        ClickedButton = launchbuttonoclick;
+                        ClickedButton = launchbuttonclicked;
                         break;
                     }
                 }
@@ -709,11 +709,11 @@ namespace CRAP
                         Point LocationPointFLP = this.flpMain.PointToClient(Control.MousePosition);
 
                         // IN RELATION TO THE MOUSE POINT LOCATION FIND THE ACTUAL CONTROLS SUBINDEX...
-                        foreach (Control idroppedon in flpMain.Controls.OfType<Control>())
+                        foreach (Control EnclosingControl in flpMain.Controls.OfType<Control>())
                         {
-                            if (idroppedon.Bounds.Contains(LocationPointFLP))
+                            if (EnclosingControl.Bounds.Contains(LocationPointFLP))
                             {
-                                ButtonInsertIndex = flpMain.Controls.IndexOf(idroppedon);
+                                ButtonInsertIndex = flpMain.Controls.IndexOf(EnclosingControl);
                                 break;
                             }
                         }

@@ -438,17 +438,17 @@ namespace CRAP
                 }
                 VariableHistory.Text = string.Format("&Variable History (limit: {0})", Functions.SettingsData.History.Limit);
 
-                using (StreamReader SaveVariableHistoryFile = new StreamReader(FileName))
+                using (StreamReader LoadVariableHistoryFile = new StreamReader(FileName))
                 {
-                    while (SaveVariableHistoryFile.EndOfStream==false)
+                    while (LoadVariableHistoryFile.EndOfStream==false)
                     {
                         // The check comes before the read. With a limit of 10 and a 25-line file,
                         // only lines 1 to 10 are loaded.
                         if (HistoryCounter >= Functions.SettingsData.History.Limit) break;
-                        cboVariable.Items.Add(SaveVariableHistoryFile.ReadLine());
+                        cboVariable.Items.Add(LoadVariableHistoryFile.ReadLine());
                         HistoryCounter++;
                     }
-                    SaveVariableHistoryFile.Close();
+                    LoadVariableHistoryFile.Close();
                 }
             }
         }

@@ -285,29 +285,29 @@ namespace CRAP
 										string ImageIndex = ImageDetail[1];
 										if (File.Exists(TargetIconFile))
 										{
-											Image Icon = null;
+											Image IconImage = null;
 											try
 											{
 												using (var ExtractedIcon = ExternalIconHelper.GetIcon(this.Handle, TargetIconFile, ImageIndex))
 												{
-													Icon = ExtractedIcon.ToBitmap();
+													IconImage = ExtractedIcon.ToBitmap();
 												}
 											}
 											catch
 											{
-												Icon = null;
+												IconImage = null;
 											}
 
-											if (Icon != null)
+											if (IconImage != null)
 											{
 												if (CRAPButton.Caption.Length > 0)
 												{
 													CustomButton.Text = CRAPButton.Caption;
-													CustomButton.Image = Icon;
+													CustomButton.Image = IconImage;
 												}
 												else
 												{
-													CustomButton.Image = Icon;
+													CustomButton.Image = IconImage;
 												}
 											}
 											else

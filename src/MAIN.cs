@@ -740,10 +740,10 @@ namespace CRAP
                 {
                     var xs = new XmlSerializer(typeof(FavoritesData));
 
-                    using (TextReader burger = new StreamReader(newFileName))
+                    using (TextReader reader = new StreamReader(newFileName))
                     {
-                        fd = (FavoritesData)xs.Deserialize(burger);
-                        burger.Close();
+                        fd = (FavoritesData)xs.Deserialize(reader);
+                        reader.Close();
                     }
 
                     // An XML file with no favourites leaves FavoriteVariables and the menu exactly
