@@ -185,8 +185,8 @@ namespace CRAP
                 // Each name is made unique with a running index, for example IconFileItem_0 and
                 // IconFileItem_1.
                 IconFile.Name = string.Format("IconFileItem_{0}", ind++);
-                IconFile.Tag = Functions.GetFilePathFromVariable("<sysroot>" + IconFile.Text.ToString());
-                IconFile.ToolTipText = Functions.GetFilePathFromVariable("<sysroot>" + IconFile.Text.ToString());
+                IconFile.Tag = Functions.GetFilePathFromVariable("<sysroot>" + IconFile.Text);
+                IconFile.ToolTipText = Functions.GetFilePathFromVariable("<sysroot>" + IconFile.Text);
                 IconFile.Text = IconFile.Text.Replace("system32\\", string.Empty, StringComparison.OrdinalIgnoreCase);
                 IconFile.Click += (ts, te) =>
                 {

@@ -84,7 +84,6 @@ namespace CRAP {
         }
 
         private void LoadIconsIntoList(string FileName) {
-            IconListStrings = new List<string>();
             // A null result, for a wrong extension, a missing file, zero icons or an error, is
             // handled below by clearing the list.
             IconListStrings = ExternalIconHelper.GetAllIcons(this.Handle, FileName, ListIconBrowser, IconsImageList, false);

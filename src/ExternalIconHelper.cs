@@ -46,7 +46,7 @@ namespace CRAP {
             if (HandleInstance == IntPtr.Zero) { return 0; }
 
             // Check count of icon
-            return ((IntPtr)ExtractIcon(HandleInstance, fileName, -1)).ToInt32();
+            return ExtractIcon(HandleInstance, fileName, -1).ToInt32();
         }
         #endregion
         #region Get/List Icon(s)
@@ -70,7 +70,7 @@ namespace CRAP {
                 // The index must parse as ushort, so negative or text values take the
                 // invalid-index branch.
                 if (ushort.TryParse(TargetIconIndex, out ushort HighlightIndex)) {
-                    int intCount = GetNumberOfIcons(TargetFile.ToString());
+                    int intCount = GetNumberOfIcons(TargetFile);
                     if (intCount == 0) {
                         if (!SuppressErrorMessages) {
                             MessageBox.Show(string.Format("Found zero icons in \"{0}\".", Path.GetFileName(TargetFile)), "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -125,7 +125,6 @@ namespace CRAP {
                 // The image list is cleared before refilling so image positions match the new list
                 // of strings.
                 TargetImageList.Images.Clear();
-                TempList = new List<string>();
                 TargetListView.SmallImageList = TargetImageList;
                 TargetListView.LargeImageList = TargetImageList;
                 var InputFileName = new StringBuilder(TargetFile);

@@ -417,7 +417,7 @@ namespace CRAP
             }
             catch (Exception Ex)
             {
-                MessageBox.Show(Ex.Message.ToString(), "Error: SetCheckedMenuItem", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(Ex.Message, "Error: SetCheckedMenuItem", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
 
@@ -947,8 +947,7 @@ namespace CRAP
                     {
                         if (IsLargeImage(ButtonImageFileName, 32))
                         {
-                            var TempConvert = ScaleImage(Image.FromFile(ButtonImageFileName), 32, 32);
-                            ButtonImageFilePreview.Image = TempConvert;
+                            ButtonImageFilePreview.Image = ScaleImage(Image.FromFile(ButtonImageFileName), 32, 32);
                         }
                         else
                         {
@@ -975,8 +974,7 @@ namespace CRAP
                             using var TempIcon = ExternalIconHelper.GetIcon(FormHandle, TargetIconFile, IconIndex, true);
                             if (TempIcon != null)
                             {
-                                var TempConvert = ScaleImage(TempIcon.ToBitmap(), 32, 32);
-                                ButtonImageFilePreview.Image = TempConvert;
+                                ButtonImageFilePreview.Image = ScaleImage(TempIcon.ToBitmap(), 32, 32);
                             }
                             else
                             {
@@ -1014,9 +1012,7 @@ namespace CRAP
                 {
                     if (IconPathInfo[0].ToLower().EndsWith(".exe"))
                     {
-                        var TempConvert = "\"" + IconPathInfo[0] + "\"";
-
-                        TargetWindow.ButtonCommandPrefix.Text = TempConvert;
+                        TargetWindow.ButtonCommandPrefix.Text = "\"" + IconPathInfo[0] + "\"";
 
                         if (TargetWindow.ButtonCommandSuffix.CanFocus)
                         {
@@ -1178,9 +1174,7 @@ namespace CRAP
             {
                 if (ItemObj.GetID() == ID)
                 {
-                    var Result = Layout.IndexOf(ItemObj);
-                    Layout = null;
-                    return Result;
+                    return Layout.IndexOf(ItemObj);
                 }
             }
 
@@ -1264,8 +1258,8 @@ namespace CRAP
         public static void CenterControl(Control ctrl, int yOffset = 0)
         {
             //YOffset allows you to shift it to a slightly different height (mechanized like this for resize).
-            ctrl.Left = (int)((double)(ctrl.Parent.Width / 2) - (double)(ctrl.Width / 2)); //Center horizontally.
-            ctrl.Top = (int)((double)(ctrl.Parent.Height / 2) - (double)(ctrl.Height / 2)) + yOffset; //Center vertically.
+            ctrl.Left = ctrl.Parent.Width / 2 - ctrl.Width / 2; //Center horizontally.
+            ctrl.Top = ctrl.Parent.Height / 2 - ctrl.Height / 2 + yOffset; //Center vertically.
         }
 
         /// <summary>

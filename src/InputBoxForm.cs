@@ -59,10 +59,9 @@ namespace CRAP
             dlgButtonCancel.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Right);
             dlgButtonOk.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
             dlgLinkLabelHelp.Anchor = (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
-            int h = 0;
             // Client height stacks the label, textbox and buttons with 9 px gaps. For example, a
             // 13 px label, 20 px textbox and 28 px button give 9+13+9+20+9+28+9 = 97.
-            h = 9 + dlgLabel.Height + 9 + dlgTextbox.Height + 9 + dlgButtonCancel.Height + 9;
+            int h = 9 + dlgLabel.Height + 9 + dlgTextbox.Height + 9 + dlgButtonCancel.Height + 9;
             if (MessageCopy.Contains("<preview>"))
             {
                 // An empty entry removes the placeholder entirely instead of previewing an empty

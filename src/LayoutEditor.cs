@@ -609,7 +609,6 @@ namespace CRAP
             {
                 if (e.RowIndex != -1 && ButtonListing.SelectedRows.Count > 0)
                 {
-                    _ = ButtonListing.SelectedRows[0].Index;
                     ButtonListing.Rows[e.RowIndex].Cells[0].Selected = true;
                 }
             }

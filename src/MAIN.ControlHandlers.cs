@@ -346,8 +346,7 @@ namespace CRAP
             if (MyBox.Items.Count > 1)
             {
                 int width = MyBox.DropDownWidth;
-                Font font ;
-                font = MyBox.Font;
+                Font font = MyBox.Font;
                 // Room for the scrollbar is added only when more items exist than
                 // MaxDropDownItems, because only then does the list scroll.
                 int vertScrollBarWidth = 
@@ -355,7 +354,7 @@ namespace CRAP
                     ? SystemInformation.VerticalScrollBarWidth 
                     : 0;
 
-                foreach (var item in ((ComboBox)MyBox).Items)
+                foreach (var item in MyBox.Items)
                 {
                     // Each item is cast to string, so the items are expected to be strings.
                     int newWidth = TextRenderer.MeasureText((string)item, font).Width + vertScrollBarWidth;
@@ -926,9 +925,6 @@ namespace CRAP
                 // ERROR HANDLING...
                 int index = e.Index >= 0 ? e.Index : -1;
                 Color SelectedBackColor, SelectedForeColor, BorderColor;
-                SelectedBackColor = new Color();
-                SelectedForeColor = new Color();
-                BorderColor = new Color();
 
                 // IF NO INDEX, EXIT...
                 if (index < 0)
@@ -989,7 +985,6 @@ namespace CRAP
                 {
                     // FILL THE SECONDARY RECTANGLE...
                     Rectangle BorderRect;
-                    BorderRect = new Rectangle();
 
                     // Together with the next two lines this gives a rectangle one pixel shorter
                     // and two pixels narrower than the item, so the whole border stays inside the

@@ -660,7 +660,7 @@ namespace CRAP
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(ex.Message.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 
