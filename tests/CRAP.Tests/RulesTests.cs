@@ -7,7 +7,7 @@ using Xunit;
 
 namespace CRAP.Tests
 {
-    /// <summary>The rules the jobs rest on, through Functions and the extensions.</summary>
+    /// <summary>The rules behind the panel, through Functions and the extensions.</summary>
     [Collection("ui")]
     public class RulesTests
     {
