@@ -6,7 +6,7 @@ namespace CRAP
     public delegate string InputBoxValidation(string value);
 
     /// <summary>
-    /// The values match DWM_WINDOW_CORNER_PREFERENCE and the Tags of the corner menu items.
+    /// The values match DWM_WINDOW_CORNER_PREFERENCE.
     /// </summary>
     public enum CornerStyle
     {

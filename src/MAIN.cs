@@ -371,8 +371,8 @@ namespace CRAP
 
         /// <summary>
         /// This adds the Windows 11 tweaks submenu at the top of Preferences, with one entry per
-        /// corner style. Each entry's Tag holds the integer value that is cast back to CornerStyle
-        /// when it is clicked.
+        /// corner style. Each entry's Tag holds its CornerStyle, which is read back when it is
+        /// clicked.
         /// </summary>
         private void CreateWindows11TweaksMenu(CornerStyle TargetStyle)
         {
@@ -398,7 +398,7 @@ namespace CRAP
             {
                 Name = "CornerStyleDefault",
                 Text = "Default",
-                Tag = 0,
+                Tag = CornerStyle.DefaultCorners,
             };
 
             ctms_CornerStyle0.Click += CornerStyleMenuItem_Click;
@@ -409,7 +409,7 @@ namespace CRAP
             {
                 Name = "CornerStyleSqaure",
                 Text = "Do Not Round",
-                Tag = 1,
+                Tag = CornerStyle.DoNotRoundCorners,
             };
 
             ctms_CornerStyle1.Click += CornerStyleMenuItem_Click;
@@ -420,7 +420,7 @@ namespace CRAP
             {
                 Name = "CornerStyleRound",
                 Text = "Rounded",
-                Tag = 2,
+                Tag = CornerStyle.RoundedCorners,
             };
 
             ctms_CornerStyle2.Click += CornerStyleMenuItem_Click;
@@ -431,7 +431,7 @@ namespace CRAP
             {
                 Name = "CornerStyleRoundSmall",
                 Text = "Rounded Small",
-                Tag = 3,
+                Tag = CornerStyle.RoundedSmallCorners,
             };
 
             ctms_CornerStyle3.Click += CornerStyleMenuItem_Click;
@@ -484,8 +484,6 @@ namespace CRAP
                 }
             }
 
-            // The Tag holds a boxed int that is cast straight to CornerStyle. The Tag values 0 to
-            // 3 therefore have to match the enum's underlying values.
             UpdateWindowCorners(this, (CornerStyle)CornerTool.Tag);
         }
 
